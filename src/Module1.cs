@@ -311,7 +311,7 @@ internal partial class Module1
     /// dialogs.
     /// </summary>
     [System.STAThread]
-    internal static int main(string[] args)
+    internal static int Main(string[] args)
     {
         Form1 mainForm;
         int num = 0;

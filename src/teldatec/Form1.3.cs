@@ -5,8 +5,6 @@ namespace teldatec
 {
     public partial class Form1 : Form
     {
-		private CheckBox checkBoxExpert;
-
 		private void checkBoxEasyEmail_CheckedChanged(object sender, EventArgs e)
 		{
 			// Unchecking also clears the address, so a disabled box never keeps an old value.
