@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Security.Cryptography;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 internal partial class Module1
@@ -32,8 +33,8 @@ internal partial class Module1
             int eq = line.IndexOf('=');
             if (eq > 0)
             {
-                // Line breaks inside a value are kept as \n.
-                Module1.ini[line.Substring(0, eq)] = line.Substring(eq + 1).Replace("\\n", "\n");
+                // A line break inside a value is kept as \n, a backslash as \\.
+                Module1.ini[line.Substring(0, eq)] = Regex.Replace(line.Substring(eq + 1), "\\\\(.)", m => m.Groups[1].Value == "n" ? "\n" : m.Groups[1].Value);
             }
         }
         return 1;
@@ -44,7 +45,7 @@ internal partial class Module1
         List<string> lines = new List<string>();
         foreach (KeyValuePair<string, string> setting in Module1.ini)
         {
-            lines.Add(setting.Key + "=" + setting.Value.Replace("\r", "").Replace("\n", "\\n"));
+            lines.Add(setting.Key + "=" + setting.Value.Replace("\\", "\\\\").Replace("\r", "").Replace("\n", "\\n"));
         }
         File.WriteAllLines(Module1.iniPath, lines.ToArray());
     }

@@ -1,18 +1,25 @@
+using System;
 using Xunit;
 
 namespace teldatec.Tests
 {
     public class StartTests
     {
+        private static void ReadStartState()
+        {
+            AppDomain.CurrentDomain.SetData("state", new[] { Module1.saveNeeded, Module1.newPass, Module1.newEKey, Module1.expertmode, Module1.nnw_initializing, Module1.installMode });
+        }
+
+        /// <summary>
+        /// A domain of its own is a fresh start: Module1's state there is what its initializers set.
+        /// </summary>
         [Fact]
         public void InitializersRunOnceBeforeModuleStateIsRead()
         {
-            Assert.Equal(-1, Module1.saveNeeded);
-            Assert.Equal(-1, Module1.newPass);
-            Assert.Equal(-1, Module1.newEKey);
-            Assert.Equal(1, Module1.expertmode);
-            Assert.Equal(1, Module1.nnw_initializing);
-            Assert.Equal(0, Module1.installMode);
+            AppDomain start = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
+            start.DoCallBack(ReadStartState);
+            Assert.Equal(new[] { -1, -1, -1, 1, 1, 0 }, (int[])start.GetData("state"));
+            AppDomain.Unload(start);
         }
     }
 }

@@ -30,15 +30,6 @@ namespace teldatec
         {
         }
 
-        private int saveSettingsNeeded()
-        {
-            return 0;
-        }
-
-        private void saveSettings()
-        {
-        }
-
         private void listBoxLogsPopulate()
         {
         }

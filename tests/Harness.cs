@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace teldatec.Tests
+{
+    /// <summary>
+    /// Opens the program's window on a settings file of the test's own, in a folder of its own.
+    /// </summary>
+    public abstract class Harness : IDisposable
+    {
+        protected readonly string dir = Path.Combine(Path.GetTempPath(), "teldatec-test-" + Guid.NewGuid().ToString("N"));
+        protected Form1 form;
+
+        protected Harness()
+        {
+            Directory.CreateDirectory(dir);
+            Module1.iniPath = Path.Combine(dir, "teldatec.ini");
+        }
+
+        protected void Start(params string[] settings)
+        {
+            if (settings.Length != 0)
+            {
+                File.WriteAllLines(Module1.iniPath, settings);
+            }
+            Module1.saveNeeded = Module1.newPass = Module1.newEKey = -1;
+            Module1.installMode = 0;
+            form = new Form1();
+            form.Show();
+            Application.DoEvents();
+        }
+
+        protected T Get<T>(string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        protected TabControl Tabs
+        {
+            get { return Get<TabControl>("tabControlMain"); }
+        }
+
+        protected void Select(string caption)
+        {
+            foreach (TabPage page in Tabs.TabPages)
+            {
+                if (page.Text == caption)
+                {
+                    Tabs.SelectedTab = page;
+                }
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Runs the action, pressing the given button of the first message box it shows;
+        /// returns the box's caption, or null when none was shown.
+        /// </summary>
+        protected static string Answer(string button, Action action)
+        {
+            string caption = null;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.GetType().Name.Contains("MessageBox"))
+                    {
+                        timer.Stop();
+                        caption = open.Text;
+                        foreach (Control control in open.Controls)
+                        {
+                            if (control is Button && control.Text == button)
+                            {
+                                ((Button)control).PerformClick();
+                            }
+                        }
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            timer.Dispose();
+            return caption;
+        }
+
+        public void Dispose()
+        {
+            if (form != null)
+            {
+                Module1.saveNeeded = Module1.newPass = Module1.newEKey = 0;
+                form.Close();
+                form.Dispose();
+            }
+            Module1.releaseINI();
+            Directory.Delete(dir, true);
+        }
+    }
+}
