@@ -57,29 +57,19 @@ namespace teldatec.Tests
         }
 
         /// <summary>
-        /// Runs the action, pressing the given button of the first message box it shows;
-        /// returns the box's caption, or null when none was shown.
+        /// Runs the action, handing each window it opens to act until act takes one.
         /// </summary>
-        protected static string Answer(string button, Action action)
+        protected static void WhenShown(Func<Form, bool> act, Action action)
         {
-            string caption = null;
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += (sender, e) =>
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    if (open.GetType().Name.Contains("MessageBox"))
+                    if (act(open))
                     {
                         timer.Stop();
-                        caption = open.Text;
-                        foreach (Control control in open.Controls)
-                        {
-                            if (control is Button && control.Text == button)
-                            {
-                                ((Button)control).PerformClick();
-                            }
-                        }
                         return;
                     }
                 }
@@ -88,6 +78,36 @@ namespace teldatec.Tests
             action();
             timer.Stop();
             timer.Dispose();
+        }
+
+        protected static void Click(Control window, string button)
+        {
+            foreach (Control control in window.Controls)
+            {
+                if (control is Button && control.Text == button)
+                {
+                    ((Button)control).PerformClick();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the action, pressing the given button of the first message box it shows;
+        /// returns the box's caption, or null when none was shown.
+        /// </summary>
+        protected static string Answer(string button, Action action)
+        {
+            string caption = null;
+            WhenShown(open =>
+            {
+                if (!open.GetType().Name.Contains("MessageBox"))
+                {
+                    return false;
+                }
+                caption = open.Text;
+                Click(open, button);
+                return true;
+            }, action);
             return caption;
         }
 

@@ -952,8 +952,20 @@ namespace teldatec
             return 1;
         }
 
-        private void treeViewFolders_AfterExpand(object sender, TreeViewEventArgs e)
+        /// <summary>
+        /// Loads the folders of the expanded folder, each with its first folder so that it can
+        /// be expanded in turn. The loading flag gets back its value on entry, as a check can
+        /// expand a folder.
+        /// </summary>
+        private unsafe void treeViewFolders_AfterExpand(object sender, TreeViewEventArgs e)
         {
+            int loading = Module1.treeViewFolders_loading;
+            Module1.treeViewFolders_loading = 1;
+            fixed (char* name = (string)e.Node.Tag)
+            {
+                reloadFileBrowserChildFolders((TriStateTreeNode)e.Node, name, 0, 1);
+            }
+            Module1.treeViewFolders_loading = loading;
         }
 
         private unsafe void reloadVSSFileListBrowser(int update, char* writerName)

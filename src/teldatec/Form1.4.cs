@@ -405,7 +405,7 @@ namespace teldatec
             tabControlMain.Selected += new TabControlEventHandler(tabControlMain_Selected);
             tabControlMain.Enter += new EventHandler(tabControlMain_Enter);
             tabControlMain.Leave += new EventHandler(tabControlMain_Leave);
-            tabControlBackup.Selecting += new TabControlCancelEventHandler(BackupTabSelectionChanging);
+            tabControlBackup.Deselecting += new TabControlCancelEventHandler(BackupTabSelectionChanging);
             tabControlBackup.Selected += new TabControlEventHandler(tabControlBackup_Selected);
             tabControlBackup.Enter += new EventHandler(tabControlBackup_Enter);
             tabStatus.Click += new EventHandler(tabStatus_Click);
@@ -432,6 +432,8 @@ namespace teldatec
             treeViewFolders3.AfterExpand += new TreeViewEventHandler(treeViewFolders_AfterExpand);
             treeViewFolders3.AfterCollapse += new TreeViewEventHandler(treeViewFolders_AfterCollapse);
             treeViewFolders3.BeforeCheck += new TreeViewCancelEventHandler(treeViewFolders_BeforeCheck);
+            treeViewFolders3.AfterCheck += new TreeViewEventHandler(treeViewFolders_AfterCheck);
+            treeViewFolders3.AfterSelect += new TreeViewEventHandler(treeViewFolders_AfterSelect);
             numericMondayHr.ValueChanged += new EventHandler(numericMondayHr_ValueChanged);
             numericMondayHr.ValueChanged += new EventHandler(numericMondayHr_ValueChanged_1);
             numericMondayMin.ValueChanged += new EventHandler(numericMondayMin_ValueChanged);

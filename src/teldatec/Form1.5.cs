@@ -14,18 +14,6 @@ namespace teldatec
         {
         }
 
-        private void reloadSelectionList(int a, int b, int c)
-        {
-        }
-
-        private void initFileBrowser()
-        {
-        }
-
-        private void reloadFileBrowser()
-        {
-        }
-
         private void updateStorage(int update)
         {
         }
@@ -42,12 +30,5 @@ namespace teldatec
         {
         }
 
-        private unsafe void reloadFileBrowserChildFoldersRecurse(TriStateTreeNode parentNode, char* parentName, int justone, int recurse_depth)
-        {
-        }
-
-        private unsafe void reloadVSSFileListBrowserSorted(int update, char* writerName)
-        {
-        }
     }
 }

@@ -211,6 +211,16 @@ namespace teldatec
         }
 
         /// <summary>
+        /// Takes the network-share account that the shareuser dialog accepted.
+        /// </summary>
+        internal void setLocalAccount(string user, string password)
+        {
+            textLocalUser.Text = user;
+            textLocalPassword.Text = password;
+            textLocalPassword2.Text = password;
+        }
+
+        /// <summary>
         /// Ends the wizard: the account for network shares is asked first when they are
         /// chosen, the choices go into the settings they stand for, the settings are saved and
         /// the normal pages shown.
