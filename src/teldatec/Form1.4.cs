@@ -176,8 +176,8 @@ namespace teldatec
             listViewFiles = Place(tabPage0, new ListView(), "listViewFiles", null, 276, 28, 312);
             listViewFiles.Height = 310;
             listViewFiles.View = View.Details;
-            columnHeader10 = listViewFiles.Columns.Add("Name", 140);
-            columnHeader11 = listViewFiles.Columns.Add("Date", 100);
+            columnHeader10 = listViewFiles.Columns.Add("Name", 130);
+            columnHeader11 = listViewFiles.Columns.Add("Date", 110);
             columnHeader12 = listViewFiles.Columns.Add("Size", 60);
             labelSelectionTotals1 = Place(tabPage0, new Label(), "labelSelectionTotals1", "", 8, 346, 0);
 

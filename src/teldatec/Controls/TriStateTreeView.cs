@@ -5,10 +5,13 @@ namespace teldatec.Controls
 {
     /// <summary>
     /// A tree with check boxes whose nodes hold a CheckState. A node whose check box is hidden
-    /// cannot be checked.
+    /// cannot be checked. Only a check made from outside raises the check events: one made
+    /// while they are handled, or through SetCheckedState, does not.
     /// </summary>
     public class TriStateTreeView : TreeView
     {
+        internal bool checking;
+
         public TriStateTreeView()
         {
             CheckBoxes = true;
@@ -21,7 +24,27 @@ namespace teldatec.Controls
             {
                 e.Cancel = true;
             }
-            base.OnBeforeCheck(e);
+            if (!checking)
+            {
+                base.OnBeforeCheck(e);
+            }
+        }
+
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            if (checking)
+            {
+                return;
+            }
+            checking = true;
+            try
+            {
+                base.OnAfterCheck(e);
+            }
+            finally
+            {
+                checking = false;
+            }
         }
     }
 
@@ -44,7 +67,7 @@ namespace teldatec.Controls
             set
             {
                 grey = value;
-                BackColor = value ? Color.Gainsboro : Color.Empty;
+                BackColor = value ? Color.LightGray : Color.Empty;
             }
         }
 
@@ -56,9 +79,16 @@ namespace teldatec.Controls
         public void SetCheckedState(CheckState state)
         {
             isGrey = state == CheckState.Indeterminate;
-            if (Checked != (state == CheckState.Checked))
+            TriStateTreeView view = TreeView as TriStateTreeView;
+            bool checking = view != null && view.checking;
+            if (view != null)
             {
-                Checked = state == CheckState.Checked;
+                view.checking = true;
+            }
+            Checked = state == CheckState.Checked;
+            if (view != null)
+            {
+                view.checking = checking;
             }
         }
 
