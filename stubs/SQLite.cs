@@ -110,6 +110,33 @@ internal partial class Module1
     [DllImport("sqlite3")]
     internal static extern unsafe void sqlite3_mutex_leave(sqlite3_mutex* mutex);
 
+    [DllImport("sqlite3")]
+    internal static extern unsafe int sqlite3_open_v2(byte[] filename, sqlite3** db, int flags, IntPtr vfs);
+
+    [DllImport("sqlite3")]
+    internal static extern unsafe int sqlite3_prepare_v2(sqlite3* db, byte[] sql, int nBytes, out IntPtr stmt, IntPtr tail);
+
+    [DllImport("sqlite3")]
+    internal static extern int sqlite3_bind_text(IntPtr stmt, int index, byte[] text, int nBytes, IntPtr destructor);
+
+    [DllImport("sqlite3")]
+    internal static extern int sqlite3_bind_int64(IntPtr stmt, int index, long value);
+
+    [DllImport("sqlite3")]
+    internal static extern int sqlite3_step(IntPtr stmt);
+
+    [DllImport("sqlite3")]
+    internal static extern int sqlite3_column_count(IntPtr stmt);
+
+    [DllImport("sqlite3")]
+    internal static extern IntPtr sqlite3_column_text(IntPtr stmt, int column);
+
+    [DllImport("sqlite3")]
+    internal static extern int sqlite3_column_bytes(IntPtr stmt, int column);
+
+    [DllImport("sqlite3")]
+    internal static extern int sqlite3_finalize(IntPtr stmt);
+
     [DllImport("sqlite3", EntryPoint = "sqlite3_mutex_alloc")]
     internal static extern unsafe sqlite3_mutex* MutexAlloc(int id);
 

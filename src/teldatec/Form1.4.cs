@@ -237,9 +237,9 @@ namespace teldatec
             listRestore.Height = 300;
             listRestore.View = View.Details;
             listRestore.FullRowSelect = true;
-            columnHeader1 = listRestore.Columns.Add("Name", 180);
-            columnHeader2 = listRestore.Columns.Add("Date", 120);
-            columnHeader3 = listRestore.Columns.Add("Size", 80);
+            columnHeader1 = listRestore.Columns.Add("Name", 160);
+            columnHeader2 = listRestore.Columns.Add("Date", 130);
+            columnHeader3 = listRestore.Columns.Add("Size", 70);
             vScrollBarRestore = Place(tabRestore2, new VScrollBar(), "vScrollBarRestore", null, 590, 28, 17);
             vScrollBarRestore.Height = 300;
             labelRestoreSummary = Place(tabRestore2, new Label(), "labelRestoreSummary", "", 196, 8, 0);
@@ -448,6 +448,7 @@ namespace teldatec
             textBoxSQLPassword.TextChanged += new EventHandler(textBoxSQLPassword_TextChanged);
             textBoxSQLPassword2.TextChanged += new EventHandler(textBoxSQLPassword2_TextChanged);
             button6.Click += new EventHandler(Button6_Click);
+            listBoxRestoreDBs.SelectedIndexChanged += new EventHandler(listBoxRestoreDBs_SelectedIndexChanged);
             buttonRetrieveBackupHistories.Click += new EventHandler(buttonRetrieveBackupHistories_Click);
             treeViewRestore.AfterSelect += new TreeViewEventHandler(treeViewRestore_AfterSelect);
             treeViewRestore.BeforeCheck += new TreeViewCancelEventHandler(treeViewRestore_BeforeCheck);

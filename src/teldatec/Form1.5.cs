@@ -6,14 +6,6 @@ namespace teldatec
 {
     public partial class Form1 : Form
     {
-        private void treeViewRestore_Load(object sender, int mode)
-        {
-        }
-
-        private void retrieveBackupHistories()
-        {
-        }
-
         private void updateStorage(int update)
         {
         }
@@ -23,10 +15,6 @@ namespace teldatec
         }
 
         private void loadLog()
-        {
-        }
-
-        private void listBoxRestoreDBsPopulate()
         {
         }
 
