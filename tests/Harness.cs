@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -65,7 +67,7 @@ namespace teldatec.Tests
             timer.Interval = 100;
             timer.Tick += (sender, e) =>
             {
-                foreach (Form open in Application.OpenForms)
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (act(open))
                     {
@@ -92,23 +94,22 @@ namespace teldatec.Tests
         }
 
         /// <summary>
-        /// Runs the action, pressing the given button of the first message box it shows;
-        /// returns the box's caption, or null when none was shown.
+        /// Runs the action, pressing the given button of each message box it shows; returns
+        /// their captions.
         /// </summary>
-        protected static string Answer(string button, Action action)
+        protected static string[] Answer(string button, Action action)
         {
-            string caption = null;
+            List<Form> boxes = new List<Form>();
             WhenShown(open =>
             {
-                if (!open.GetType().Name.Contains("MessageBox"))
+                if (open.GetType().Name.Contains("MessageBox") && !boxes.Contains(open))
                 {
-                    return false;
+                    boxes.Add(open);
+                    Click(open, button);
                 }
-                caption = open.Text;
-                Click(open, button);
-                return true;
+                return false;
             }, action);
-            return caption;
+            return boxes.Select(box => box.Text).ToArray();
         }
 
         public void Dispose()

@@ -59,11 +59,11 @@ namespace teldatec.Tests
             Assert.Equal(1, Module1.newPass);
             Get<TextBox>("textPassword2").Text = "two";
             Select("Remote Settings");
-            Assert.Equal("Warning", Answer("OK", () => Get<Button>("buttonMainLeft").PerformClick()));
+            Assert.Equal(new[] { "Warning" }, Answer("OK", () => Get<Button>("buttonMainLeft").PerformClick()));
             Assert.Equal(new[] { "textHost=h" }, File.ReadAllLines(Module1.iniPath));
             Assert.Equal(1, Module1.newPass);
             Get<TextBox>("textPassword2").Text = "one";
-            Assert.Null(Answer("OK", () => Get<Button>("buttonMainLeft").PerformClick()));
+            Assert.Empty(Answer("OK", () => Get<Button>("buttonMainLeft").PerformClick()));
             Assert.Equal(0, Module1.newPass);
             Assert.Contains("textPassword=one", File.ReadAllLines(Module1.iniPath));
         }
@@ -74,7 +74,7 @@ namespace teldatec.Tests
             Start("textHost=h");
             Get<TextBox>("textLocalUser").Text = "someone";
             Assert.Equal(1, Module1.saveNeeded);
-            Assert.Equal("Warning", Answer("OK", () => form.Close()));
+            Assert.Equal(new[] { "Warning" }, Answer("OK", () => form.Close()));
             Assert.Contains("textLocalUser=someone", File.ReadAllLines(Module1.iniPath));
         }
 

@@ -100,7 +100,7 @@ namespace teldatec.Tests
             History(Path.Combine(dir, "vault", "kept.db"));
             Start("textDBFolder=" + Path.Combine(dir, "histories"));
             Select("Restore");
-            Assert.Equal("Retrieve backup histories", Answer("OK", () => Get<Button>("buttonRetrieveBackupHistories").PerformClick()));
+            Assert.Equal(new[] { "Retrieve backup histories" }, Answer("OK", () => Get<Button>("buttonRetrieveBackupHistories").PerformClick()));
             Get<TextBox>("vaultBox").Text = Path.Combine(dir, "vault");
             Get<Button>("buttonRetrieveBackupHistories").PerformClick();
             Assert.True(File.Exists(Path.Combine(dir, "histories", "kept.db")));

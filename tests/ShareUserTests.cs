@@ -43,11 +43,11 @@ namespace teldatec.Tests
             using (shareuser dialog = new shareuser())
             {
                 dialog.Show();
-                Assert.Equal("Credentials", Answer("OK", () => Click(dialog, "OK")));
+                Assert.Equal(new[] { "Credentials" }, Answer("OK", () => Click(dialog, "OK")));
                 dialog.Controls["textLocalPassword"].Text = "one";
                 dialog.Controls["textLocalPassword2"].Text = "two";
-                Assert.Equal("Credentials", Answer("OK", () => Click(dialog, "Test credentials")));
-                Assert.Equal("Credentials", Answer("OK", () => Click(dialog, "OK")));
+                Assert.Equal(new[] { "Credentials" }, Answer("OK", () => Click(dialog, "Test credentials")));
+                Assert.Equal(new[] { "Credentials" }, Answer("OK", () => Click(dialog, "OK")));
                 Assert.True(dialog.Visible);
                 Assert.Equal(0, Module1.shareuser_ok);
             }
