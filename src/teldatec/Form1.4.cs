@@ -448,6 +448,7 @@ namespace teldatec
             textBoxSQLPassword.TextChanged += new EventHandler(textBoxSQLPassword_TextChanged);
             textBoxSQLPassword2.TextChanged += new EventHandler(textBoxSQLPassword2_TextChanged);
             button6.Click += new EventHandler(Button6_Click);
+            buttonNNWInstalled.Click += new EventHandler(buttonNNWInstalled_Click);
             listBoxRestoreDBs.SelectedIndexChanged += new EventHandler(listBoxRestoreDBs_SelectedIndexChanged);
             buttonRetrieveBackupHistories.Click += new EventHandler(buttonRetrieveBackupHistories_Click);
             treeViewRestore.AfterSelect += new TreeViewEventHandler(treeViewRestore_AfterSelect);

@@ -210,6 +210,14 @@ namespace teldatec
             return string.Join("\r\n", folders.ToArray());
         }
 
+        private void buttonNNWInstalled_Click(object sender, EventArgs e)
+        {
+            using (nnwform dialog = new nnwform())
+            {
+                dialog.ShowDialog(this);
+            }
+        }
+
         /// <summary>
         /// Takes the network-share account that the shareuser dialog accepted.
         /// </summary>

@@ -99,8 +99,30 @@ namespace teldatec
             PerformLayout();
         }
 
+        /// <summary>
+        /// Lists the data-set files beside the plug-in's INI file, ticking those already
+        /// chosen. Without the INI file the list stays empty.
+        /// </summary>
         private void nnwform_Load(object sender, EventArgs e)
         {
+            Module1.nnw_initializing = 1;
+            lisNNWSets.Items.Clear();
+            string ini = Owner == null ? "" : ownerBox("textNNWINI").Text.Trim();
+            if (File.Exists(ini))
+            {
+                List<string> chosen = new List<string>(ownerBox("textNNWSelections").Lines);
+                FileInfo[] sets = new FileInfo(ini).Directory.GetFiles();
+                Array.Sort(sets, (a, b) => string.CompareOrdinal(a.Name, b.Name));
+                foreach (FileInfo set in sets)
+                {
+                    if (set.FullName != Path.GetFullPath(ini))
+                    {
+                        ListViewItem item = lisNNWSets.Items.Add(new ListViewItem(new string[] { set.Name, set.CreationTime.ToString("yyyy-MM-dd HH:mm"), set.Length.ToString() }));
+                        item.Checked = chosen.Contains(set.Name);
+                    }
+                }
+            }
+            Module1.nnw_initializing = 0;
         }
 
         private void nnwform_FormClosed(object sender, FormClosedEventArgs e)
