@@ -59,7 +59,7 @@ namespace teldatec
 
         /// <summary>
         /// Copies the selection list into Module1.selections (reload) and shows its count in
-        /// the two totals labels (totals).
+        /// the two totals labels (totals). The first argument, -1 at every call, is not used.
         /// </summary>
         private unsafe void reloadSelectionList(int select, int reload, int totals)
         {
@@ -188,22 +188,30 @@ namespace teldatec
         /// </summary>
         private void listFolderFiles()
         {
-            listViewFiles.Items.Clear();
-            if (treeViewFolders3.SelectedNode == null)
-            {
-                return;
-            }
+            FileInfo[] files = new FileInfo[0];
             try
             {
-                FileInfo[] files = new DirectoryInfo((string)treeViewFolders3.SelectedNode.Tag).GetFiles();
-                Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
-                foreach (FileInfo file in files)
+                if (treeViewFolders3.SelectedNode != null)
                 {
-                    listViewFiles.Items.Add(new ListViewItem(new string[] { file.Name, file.LastWriteTime.ToString("yyyy-MM-dd HH:mm"), file.Length.ToString() }));
+                    files = new DirectoryInfo((string)treeViewFolders3.SelectedNode.Tag).GetFiles();
                 }
             }
             catch (Exception e) when (e is UnauthorizedAccessException || e is IOException)
             {
+            }
+            showFiles(files);
+        }
+
+        /// <summary>
+        /// Shows the files in the file list by name, with their date and size.
+        /// </summary>
+        private void showFiles(FileInfo[] files)
+        {
+            Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
+            listViewFiles.Items.Clear();
+            foreach (FileInfo file in files)
+            {
+                listViewFiles.Items.Add(new ListViewItem(new string[] { file.Name, file.LastWriteTime.ToString("yyyy-MM-dd HH:mm"), file.Length.ToString() }));
             }
         }
 
@@ -266,13 +274,7 @@ namespace teldatec
         /// </summary>
         private unsafe void reloadVSSFileListBrowserSorted(int update, char* writerName)
         {
-            FileInfo[] files = ShadowCopyWriters.Files(new string(writerName));
-            Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
-            listViewFiles.Items.Clear();
-            foreach (FileInfo file in files)
-            {
-                listViewFiles.Items.Add(new ListViewItem(new string[] { file.FullName, file.LastWriteTime.ToString("yyyy-MM-dd HH:mm"), file.Length.ToString() }));
-            }
+            showFiles(ShadowCopyWriters.Files(new string(writerName)));
         }
     }
 }
