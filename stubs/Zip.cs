@@ -1,7 +1,8 @@
 // Stand-in for the zip library the module was linked with (zip/unzip utilities over zlib):
 // archives are System.IO.Compression's ZipArchive, each kept through a GCHandle. A source or
 // target "handle" is a GCHandle to a Stream. The traditional zip encryption keys are computed
-// here as the zip format defines them.
+// here as the zip format defines them; System.IO.Compression neither writes nor reads encrypted
+// entries, so the password an archive is opened or created with is not applied.
 using System;
 using System.IO;
 using System.IO.Compression;
