@@ -37,13 +37,13 @@ namespace teldatec
         }
 
         /// <summary>
-        /// A folder is checked when the list names it or a folder above it, and grey when the
-        /// list names only folders below it.
+        /// A folder is checked when the selection lines name it or a folder above it, and grey
+        /// when they name only folders below it.
         /// </summary>
-        private CheckState selectionState(string path)
+        private static CheckState selectionState(string path, List<string> lines)
         {
             CheckState state = CheckState.Unchecked;
-            foreach (string line in selectionLines())
+            foreach (string line in lines)
             {
                 if (isUnder(path, line))
                 {
@@ -123,6 +123,7 @@ namespace teldatec
                 return;
             }
             Array.Sort(folders, (a, b) => string.CompareOrdinal(a.Name, b.Name));
+            List<string> lines = selectionLines();
             foreach (DirectoryInfo folder in folders)
             {
                 if (Module1.skip_symlinks != 0 && (folder.Attributes & FileAttributes.ReparsePoint) != 0)
@@ -142,7 +143,7 @@ namespace teldatec
                     node = new TriStateTreeNode(folder.Name);
                     node.Tag = folder.FullName;
                     parentNode.Nodes.Add(node);
-                    node.SetCheckedState(selectionState(folder.FullName));
+                    node.SetCheckedState(selectionState(folder.FullName, lines));
                 }
                 if (recurse_depth > 0)
                 {
@@ -165,6 +166,7 @@ namespace teldatec
         private void reloadFileBrowser()
         {
             Module1.treeViewFolders_loading = 1;
+            List<string> lines = selectionLines();
             Stack<TreeNode> nodes = new Stack<TreeNode>();
             foreach (TreeNode root in treeViewFolders3.Nodes)
             {
@@ -173,7 +175,7 @@ namespace teldatec
             while (nodes.Count != 0)
             {
                 TriStateTreeNode node = (TriStateTreeNode)nodes.Pop();
-                node.SetCheckedState(selectionState((string)node.Tag));
+                node.SetCheckedState(selectionState((string)node.Tag, lines));
                 foreach (TreeNode child in node.Nodes)
                 {
                     nodes.Push(child);
@@ -263,7 +265,7 @@ namespace teldatec
             textBackupSelections.Lines = lines.ToArray();
             for (TreeNode above = node.Parent; above != null; above = above.Parent)
             {
-                ((TriStateTreeNode)above).SetCheckedState(selectionState((string)above.Tag));
+                ((TriStateTreeNode)above).SetCheckedState(selectionState((string)above.Tag, lines));
             }
             Module1.treeViewFolders_loading = 0;
             reloadSelectionList(-1, 1, 1);

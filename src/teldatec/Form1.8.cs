@@ -126,9 +126,12 @@ namespace teldatec
                 return;
             }
             string folder = (string)treeViewRestore.SelectedNode.Tag;
-            int count = int.Parse(restoreQuery("SELECT COUNT(*) FROM files WHERE folder = ?", folder)[0][0]);
+            // The counts change only with the folder, not with the page or the order.
             if (mode == 1)
             {
+                int count = int.Parse(restoreQuery("SELECT COUNT(*) FROM files WHERE folder = ?", folder)[0][0]);
+                int total = int.Parse(restoreQuery("SELECT COUNT(*) FROM files")[0][0]);
+                labelRestoreSummary.Text = count + " file(s) in this folder, " + total + " in the history";
                 listRestore.Items.Clear();
                 vScrollBarRestore.Maximum = Math.Max(0, count - 1);
                 vScrollBarRestore.LargeChange = restorePageSize;
@@ -143,8 +146,6 @@ namespace teldatec
                 listRestore.Items.Add(new ListViewItem(row));
             }
             listRestore.EndUpdate();
-            int total = int.Parse(restoreQuery("SELECT COUNT(*) FROM files")[0][0]);
-            labelRestoreSummary.Text = count + " file(s) in this folder, " + total + " in the history";
         }
 
         /// <summary>
