@@ -79,6 +79,46 @@ namespace teldatec.Tests
         }
 
         [Fact]
+        public void CancellingAFolderBrowserKeepsTheFolder()
+        {
+            Start("textHost=h", "textBackupFolder=/cache", "textLogsFolder=/logs", "textDBFolder=/dbs", "vaultBox=/vault");
+            Get<TextBox>("textBoxPluginFolder").Text = "/plugins";
+            Get<RadioButton>("radioNewLocation").Checked = true;
+            Get<TextBox>("textRestoreFolder").Text = "/restore";
+            Get<TabControl>("tabControlBackup").SelectedTab = (TabPage)Get<Control>("tabNNW");
+            Module1.saveNeeded = 0;
+            string[][] pages = { new[] { "Local Settings", "buttonCache", "buttonLogsFolder", "buttonDB", "vaultButton" }, new[] { "Backup", "button6" }, new[] { "Restore", "buttonRestoreLocation" } };
+            foreach (string[] page in pages)
+            {
+                Select(page[0]);
+                foreach (string button in page.Skip(1))
+                {
+                    WhenShown(open => open != form && Cancel(open), () => Get<Button>(button).PerformClick());
+                }
+            }
+            string[] boxes = { "textBackupFolder", "textLogsFolder", "textDBFolder", "vaultBox", "textBoxPluginFolder", "textRestoreFolder" };
+            Assert.Equal(new[] { "/cache", "/logs", "/dbs", "/vault", "/plugins", "/restore" }, boxes.Select(box => Get<TextBox>(box).Text));
+            Assert.Equal(0, Module1.saveNeeded);
+        }
+
+        private static bool Cancel(Control window)
+        {
+            foreach (Control control in window.Controls)
+            {
+                if (control is Button && control.Text == "Cancel")
+                {
+                    ((Button)control).PerformClick();
+                    return true;
+                }
+                if (Cancel(control))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        [Fact]
         public void ExpertModeRemovesAndRestoresItsPages()
         {
             Start("textHost=h");

@@ -95,26 +95,34 @@ namespace teldatec
 
         private void buttonCache_Click_1(object sender, EventArgs e)
         {
-            folderBrowserCache.ShowDialog();
-            textBackupFolder.Text = folderBrowserCache.SelectedPath;
+            if (folderBrowserCache.ShowDialog() == DialogResult.OK)
+            {
+                textBackupFolder.Text = folderBrowserCache.SelectedPath;
+            }
         }
 
         private void buttonLogsFolder_Click_1(object sender, EventArgs e)
         {
-            folderBrowserLogs.ShowDialog();
-            textLogsFolder.Text = folderBrowserLogs.SelectedPath;
+            if (folderBrowserLogs.ShowDialog() == DialogResult.OK)
+            {
+                textLogsFolder.Text = folderBrowserLogs.SelectedPath;
+            }
         }
 
         private void buttonDB_Click_1(object sender, EventArgs e)
         {
-            folderBrowserDBs.ShowDialog();
-            textDBFolder.Text = folderBrowserDBs.SelectedPath;
+            if (folderBrowserDBs.ShowDialog() == DialogResult.OK)
+            {
+                textDBFolder.Text = folderBrowserDBs.SelectedPath;
+            }
         }
 
         private void buttonRestoreLocation_Click(object sender, EventArgs e)
         {
-            folderBrowserRestore.ShowDialog();
-            textRestoreFolder.Text = folderBrowserRestore.SelectedPath;
+            if (folderBrowserRestore.ShowDialog() == DialogResult.OK)
+            {
+                textRestoreFolder.Text = folderBrowserRestore.SelectedPath;
+            }
         }
 
         private void buttonBFolder_Click_1(object sender, EventArgs e)
@@ -922,13 +930,14 @@ namespace teldatec
         }
 
         /// <summary>
-        /// Unchecks every descendant, depth first. The loading flag is flipped on entry and flipped
-        /// back on exit, so it holds its entry value again on return.
+        /// Unchecks every descendant, depth first. The loading flag is set on entry, nested calls
+        /// included, and gets back its entry value on return.
         /// </summary>
         private void clearBrowserChildFolders(TriStateTreeNode node)
         {
             TriStateTreeNode triStateTreeNode = null;
-            Module1.treeViewFolders_loading = ((Module1.treeViewFolders_loading == 0) ? 1 : 0);
+            int loading = Module1.treeViewFolders_loading;
+            Module1.treeViewFolders_loading = 1;
             for (int i = 0; i < node.Nodes.Count; i++)
             {
                 triStateTreeNode = (TriStateTreeNode)node.Nodes[i];
@@ -939,7 +948,7 @@ namespace teldatec
                 triStateTreeNode.Checked = false;
                 triStateTreeNode.ChangeChildState(CheckState.Unchecked);
             }
-            Module1.treeViewFolders_loading = ((Module1.treeViewFolders_loading == 0) ? 1 : 0);
+            Module1.treeViewFolders_loading = loading;
         }
 
         private unsafe void reloadFileBrowserChildFolders(TriStateTreeNode parentNode, char* parentName, int justone, int recurse_depth)
@@ -1044,8 +1053,10 @@ namespace teldatec
 
         private void Button6_Click(object sender, EventArgs e)
         {
-            folderBrowserDBs.ShowDialog();
-            textBoxPluginFolder.Text = folderBrowserDBs.SelectedPath;
+            if (folderBrowserDBs.ShowDialog() == DialogResult.OK)
+            {
+                textBoxPluginFolder.Text = folderBrowserDBs.SelectedPath;
+            }
         }
 
         private void treeViewFolders_AfterCollapse(object sender, TreeViewEventArgs e)
@@ -1055,8 +1066,10 @@ namespace teldatec
 
         private void vaultButton_Click(object sender, EventArgs e)
         {
-            folderBrowserCache.ShowDialog();
-            vaultBox.Text = folderBrowserCache.SelectedPath;
+            if (folderBrowserCache.ShowDialog() == DialogResult.OK)
+            {
+                vaultBox.Text = folderBrowserCache.SelectedPath;
+            }
         }
 
         /// <summary>

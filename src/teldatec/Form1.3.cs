@@ -16,10 +16,10 @@ namespace teldatec
 
         private void buttonEasyLocalBackups_Click(object sender, EventArgs e)
         {
-            // The dialog result is not checked, so on cancel the box gets whatever SelectedPath
-            // already held.
-            folderBrowserCache.ShowDialog();
-            textBoxEasyLocalBackups.Text = folderBrowserCache.SelectedPath;
+            if (folderBrowserCache.ShowDialog() == DialogResult.OK)
+            {
+                textBoxEasyLocalBackups.Text = folderBrowserCache.SelectedPath;
+            }
         }
 
         private void tabControlMain_Selected(object sender, TabControlEventArgs e)
