@@ -93,29 +93,20 @@ namespace teldatec.Tests
                 Select(page[0]);
                 foreach (string button in page.Skip(1))
                 {
-                    WhenShown(open => open != form && Cancel(open), () => Get<Button>(button).PerformClick());
+                    WhenShown(open =>
+                    {
+                        if (open == form)
+                        {
+                            return false;
+                        }
+                        Click(open, "Cancel");
+                        return true;
+                    }, () => Get<Button>(button).PerformClick());
                 }
             }
             string[] boxes = { "textBackupFolder", "textLogsFolder", "textDBFolder", "vaultBox", "textBoxPluginFolder", "textRestoreFolder" };
             Assert.Equal(new[] { "/cache", "/logs", "/dbs", "/vault", "/plugins", "/restore" }, boxes.Select(box => Get<TextBox>(box).Text));
             Assert.Equal(0, Module1.saveNeeded);
-        }
-
-        private static bool Cancel(Control window)
-        {
-            foreach (Control control in window.Controls)
-            {
-                if (control is Button && control.Text == "Cancel")
-                {
-                    ((Button)control).PerformClick();
-                    return true;
-                }
-                if (Cancel(control))
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         [Fact]
