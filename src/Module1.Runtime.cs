@@ -47,15 +47,15 @@ internal partial class Module1
 
     internal unsafe static void InitGlobal5()
     {
-        Module1.fia = 0L;
+        Module1.staticText = 0L;
     }
 
 
     internal unsafe static void ReturnStaticText(sqlite3_context* context, int argc, Mem** argv)
     {
-        // Destructor 0 tells SQLite to use the text at fia without copying, so that memory must
+        // Destructor 0 tells SQLite to use the text at staticText without copying, so that memory must
         // stay valid for as long as the result is used. The arguments are ignored.
-        Module1.sqlite3_result_text(context, Module1.fia, -1, 0L);
+        Module1.sqlite3_result_text(context, Module1.staticText, -1, 0L);
     }
 
 
@@ -77,127 +77,127 @@ internal partial class Module1
     /// </summary>
     internal static void InitAnnotationYes1()
     {
-        Module1.fpt = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes1 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo1()
     {
-        Module1.fpy = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo1 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe1()
     {
-        Module1.fpw = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe1 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess1()
     {
-        Module1.fpp = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess1 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead1()
     {
-        Module1.fpx = vc_attributes.AccessType.Read;
+        Module1.annotationRead1 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite1()
     {
-        Module1.fpn = vc_attributes.AccessType.Write;
+        Module1.annotationWrite1 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite1()
     {
-        Module1.fpr = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite1 = vc_attributes.AccessType.ReadWrite;
     }
 
 
     internal static void InitAnnotationYes2()
     {
-        Module1.fqj = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes2 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo2()
     {
-        Module1.fqo = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo2 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe2()
     {
-        Module1.fqm = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe2 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess2()
     {
-        Module1.fqf = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess2 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead2()
     {
-        Module1.fqn = vc_attributes.AccessType.Read;
+        Module1.annotationRead2 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite2()
     {
-        Module1.fqe = vc_attributes.AccessType.Write;
+        Module1.annotationWrite2 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite2()
     {
-        Module1.fqh = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite2 = vc_attributes.AccessType.ReadWrite;
     }
 
 
     internal static void InitAnnotationYes3()
     {
-        Module1.fuc = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes3 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo3()
     {
-        Module1.fuo = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo3 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe3()
     {
-        Module1.ful = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe3 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess3()
     {
-        Module1.fty = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess3 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead3()
     {
-        Module1.fun = vc_attributes.AccessType.Read;
+        Module1.annotationRead3 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite3()
     {
-        Module1.ftr = vc_attributes.AccessType.Write;
+        Module1.annotationWrite3 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite3()
     {
-        Module1.fua = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite3 = vc_attributes.AccessType.ReadWrite;
     }
 
 
@@ -223,7 +223,7 @@ internal partial class Module1
 
     internal static void InitInflateCopyright()
     {
-        Module1.inflate_copyright = Module1.frk;
+        Module1.inflate_copyright = Module1.inflateCopyrightText;
     }
 
 
@@ -298,12 +298,12 @@ internal partial class Module1
 
 
     /// <summary>
-    /// Cleanup through irh always runs. The memory itself is freed only when bit 0 of flags is set.
+    /// Cleanup through DestroyUnzip always runs. The memory itself is freed only when bit 0 of flags is set.
     /// The returned pointer is the same address and must not be used after a free.
     /// </summary>
     internal unsafe static void* DeleteUnzip(TUnzip* _this, uint flags)
     {
-        Module1.irh(_this);
+        Module1.DestroyUnzip(_this);
         if ((flags & 1U) != 0U)
         {
             Module1.delete((void*)_this);
@@ -372,43 +372,43 @@ internal partial class Module1
 
     internal static void InitAnnotationYes4()
     {
-        Module1.fyd = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes4 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo4()
     {
-        Module1.fyn = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo4 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe4()
     {
-        Module1.fyi = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe4 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess4()
     {
-        Module1.fxz = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess4 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead4()
     {
-        Module1.fyk = vc_attributes.AccessType.Read;
+        Module1.annotationRead4 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite4()
     {
-        Module1.fxw = vc_attributes.AccessType.Write;
+        Module1.annotationWrite4 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite4()
     {
-        Module1.fyb = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite4 = vc_attributes.AccessType.ReadWrite;
     }
 
 
@@ -446,7 +446,7 @@ internal partial class Module1
 
 
     /// <summary>
-    /// A zero size returns 0 without calling isk. A non-zero result from isk also sets *size to 0.
+    /// A zero size returns 0 without calling ZipWrite. A non-zero result from ZipWrite also sets *size to 0.
     /// </summary>
     internal unsafe static uint WriteZipBufferRef(void* param, sbyte* buf, uint* size)
     {
@@ -454,7 +454,7 @@ internal partial class Module1
         if (*size != 0U)
         {
             TZip* _this = (TZip*)param;
-            uint num = Module1.isk(_this, buf, *size);
+            uint num = Module1.ZipWrite(_this, buf, *size);
             if (num != 0U)
             {
                 *size = 0U;
@@ -467,7 +467,7 @@ internal partial class Module1
 
     internal unsafe static uint WriteZipBuffer(void* param, sbyte* buf, uint size)
     {
-        return ((size == 0U) ? 0U : Module1.isk((TZip*)param, buf, size));
+        return ((size == 0U) ? 0U : Module1.ZipWrite((TZip*)param, buf, size));
     }
 
 
@@ -475,7 +475,7 @@ internal partial class Module1
     {
         // The first field of TState holds the TZip pointer.
         TZip* psrc = *(TZip**)s;
-        uint result = Module1.ist(psrc, buf, size);
+        uint result = Module1.ZipRead(psrc, buf, size);
         return result;
     }
 
@@ -493,12 +493,12 @@ internal partial class Module1
 
 
     /// <summary>
-    /// Cleanup through isg always runs. Memory is freed only when bit 0 of flags is set, as in
+    /// Cleanup through DestroyZip always runs. Memory is freed only when bit 0 of flags is set, as in
     /// DeleteUnzip.
     /// </summary>
     internal unsafe static void* DeleteZip(TZip* _this, uint flags)
     {
-        Module1.isg(_this);
+        Module1.DestroyZip(_this);
         if ((flags & 1U) != 0U)
         {
             Module1.delete((void*)_this);
@@ -579,43 +579,43 @@ internal partial class Module1
 
     internal static void InitAnnotationYes5()
     {
-        Module1.fzh = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes5 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo5()
     {
-        Module1.fzq = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo5 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe5()
     {
-        Module1.fzl = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe5 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess5()
     {
-        Module1.fzb = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess5 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead5()
     {
-        Module1.fzn = vc_attributes.AccessType.Read;
+        Module1.annotationRead5 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite5()
     {
-        Module1.fyw = vc_attributes.AccessType.Write;
+        Module1.annotationWrite5 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite5()
     {
-        Module1.fzd = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite5 = vc_attributes.AccessType.ReadWrite;
     }
 
 
@@ -623,25 +623,25 @@ internal partial class Module1
     {
         // 1.0 / 0.0 is positive infinity. InitGlobal11 copies it into fza, so it must run after
         // this.
-        Module1.fyv = 1.0 / 0.0;
+        Module1.positiveInfinity = 1.0 / 0.0;
     }
 
 
     internal static void InitGlobal11()
     {
-        Module1.fza = Module1.fyv;
+        Module1.fza = Module1.positiveInfinity;
     }
 
 
     internal static void InitGlobal12()
     {
-        Module1.fzy = 0;
+        Module1.moduleInitialized = 0;
     }
 
 
     internal static void InitGlobal13()
     {
-        Module1.fzw = 0;
+        Module1.exitCallbackStarted = 0;
     }
 
 
@@ -696,8 +696,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void RegisterUnloadEvents(LanguageSupport* _this)
     {
-        Module1.SetHandleMessage((ajj*)_this, "The C++ module failed to load during registration for the unload events.\n");
-        Module1.iyc(new EventHandler(Module1.DomainExitHandler));
+        Module1.SetHandleMessage((gcroot*)_this, "The C++ module failed to load during registration for the unload events.\n");
+        Module1.RegisterUnloadHandler(new EventHandler(Module1.DomainExitHandler));
     }
 
 
@@ -708,7 +708,7 @@ internal partial class Module1
 
 
     /// <summary>
-    /// Exceptions thrown by the exit callback go to iyb together with the original exception. The
+    /// Exceptions thrown by the exit callback go to ThrowNestedModuleLoadException together with the original exception. The
     /// untyped catch covers throws that are not Exception and passes null instead.
     /// </summary>
     internal unsafe static void CleanupInitialization(LanguageSupport* param0, Exception nativeException)
@@ -719,25 +719,25 @@ internal partial class Module1
         }
         catch (Exception ex)
         {
-            Module1.iyb(nativeException, ex);
+            Module1.ThrowNestedModuleLoadException(nativeException, ex);
         }
         catch
         {
-            Module1.iyb(nativeException, null);
+            Module1.ThrowNestedModuleLoadException(nativeException, null);
         }
     }
 
 
     /// <summary>
-    /// Interlocked.Exchange on fzw lets the exit callback run at most once, even when several exit
-    /// events fire. It runs only when fzy is non-zero. The attributes prepare the method ahead of
+    /// Interlocked.Exchange on exitCallbackStarted lets the exit callback run at most once, even when several exit
+    /// events fire. It runs only when moduleInitialized is non-zero. The attributes prepare the method ahead of
     /// time so it can run during unload.
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [PrePrepareMethod]
     internal static void DomainExitHandler(object A_0, EventArgs A_1)
     {
-        if (Module1.fzy != 0 && Interlocked.Exchange(ref Module1.fzw, 1) == 0)
+        if (Module1.moduleInitialized != 0 && Interlocked.Exchange(ref Module1.exitCallbackStarted, 1) == 0)
         {
             Module1._app_exit_callback();
         }
@@ -745,25 +745,25 @@ internal partial class Module1
 
 
     /// <summary>
-    /// The failure message is set before iuc runs, so ixz can read it back if loading throws.
-    /// Cleanup runs first, then ixz receives the original exception.
+    /// The failure message is set before RunInitializers runs, so ThrowModuleLoadException can read it back if loading throws.
+    /// Cleanup runs first, then ThrowModuleLoadException receives the original exception.
     /// </summary>
     internal unsafe static void InitializeModule(LanguageSupport* _this)
     {
         try
         {
-            Module1.SetHandleMessage((ajj*)_this, "The C++ module failed to load.\n");
-            Module1.iuc(_this);
+            Module1.SetHandleMessage((gcroot*)_this, "The C++ module failed to load.\n");
+            Module1.RunInitializers(_this);
         }
         catch (Exception ex)
         {
             Module1.CleanupInitialization(_this, ex);
-            Module1.ixz(Module1.GetHandleMessage((ajj*)_this), ex);
+            Module1.ThrowModuleLoadException(Module1.GetHandleMessage((gcroot*)_this), ex);
         }
         catch
         {
             Module1.CleanupInitialization(_this, null);
-            Module1.ixz(Module1.GetHandleMessage((ajj*)_this), (Exception)null);
+            Module1.ThrowModuleLoadException(Module1.GetHandleMessage((gcroot*)_this), (Exception)null);
         }
     }
 
@@ -771,14 +771,14 @@ internal partial class Module1
 
     internal unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* _this)
     {
-        Module1.AllocHandle((ajj*)_this);
+        Module1.AllocHandle((gcroot*)_this);
         return _this;
     }
 
 
     internal unsafe static void DestructLanguageSupport(LanguageSupport* _this)
     {
-        Module1.FreeHandle((ajj*)_this);
+        Module1.FreeHandle((gcroot*)_this);
     }
 
 
@@ -786,7 +786,7 @@ internal partial class Module1
     /// The GCHandle starts with a null target and is kept as an int64 in the first 8 bytes of the
     /// struct. SetHandleMessage later retargets it to a string.
     /// </summary>
-    internal unsafe static ajj* AllocHandle(ajj* _this)
+    internal unsafe static gcroot* AllocHandle(gcroot* _this)
     {
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
         *(long*)_this = handle.ToInt64();
@@ -797,7 +797,7 @@ internal partial class Module1
     /// <summary>
     /// Zeroing the slot after Free marks the handle as released.
     /// </summary>
-    internal unsafe static void FreeHandle(ajj* _this)
+    internal unsafe static void FreeHandle(gcroot* _this)
     {
         IntPtr intPtr = new IntPtr(*(long*)_this);
         ((GCHandle)intPtr).Free();
@@ -805,7 +805,7 @@ internal partial class Module1
     }
 
 
-    internal unsafe static ajj* SetHandleMessage(ajj* _this, string t)
+    internal unsafe static gcroot* SetHandleMessage(gcroot* _this, string t)
     {
         IntPtr intPtr = new IntPtr(*(long*)_this);
         GCHandle handle = (GCHandle)intPtr;
@@ -814,7 +814,7 @@ internal partial class Module1
     }
 
 
-    internal unsafe static string GetHandleMessage(ajj* _this)
+    internal unsafe static string GetHandleMessage(gcroot* _this)
     {
         IntPtr intPtr = new IntPtr(*(long*)_this);
         return (string)((GCHandle)intPtr).Target;
@@ -823,73 +823,73 @@ internal partial class Module1
 
     internal static void InitAnnotationYes6()
     {
-        Module1.gaj = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes6 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo6()
     {
-        Module1.gao = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo6 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe6()
     {
-        Module1.gam = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe6 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess6()
     {
-        Module1.gaf = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess6 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead6()
     {
-        Module1.gan = vc_attributes.AccessType.Read;
+        Module1.annotationRead6 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite6()
     {
-        Module1.gae = vc_attributes.AccessType.Write;
+        Module1.annotationWrite6 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite6()
     {
-        Module1.gah = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite6 = vc_attributes.AccessType.ReadWrite;
     }
 
 
     /// <summary>
-    /// The result is a boxed GCHandle when gar is non-zero and null otherwise, so check for null
+    /// The result is a boxed GCHandle when lockHandle is non-zero and null otherwise, so check for null
     /// before unboxing.
     /// </summary>
     internal unsafe static ValueType GetLockHandle()
     {
-        if (Module1.gar != 0L)
+        if (Module1.lockHandle != 0L)
         {
-            return GCHandle.FromIntPtr(new IntPtr(Module1.gar));
+            return GCHandle.FromIntPtr(new IntPtr(Module1.lockHandle));
         }
         return null;
     }
 
 
     /// <summary>
-    /// gar is cleared before iuw stores the new object.
+    /// lockHandle is cleared before StoreLockObject stores the new object.
     /// </summary>
     internal unsafe static void SetLockObject(object value)
     {
-        Module1.gar = 0L;
-        Module1.iuw(value);
+        Module1.lockHandle = 0L;
+        Module1.StoreLockObject(value);
     }
 
 
     internal static bool LockExists()
     {
-        return Module1.iux() != null;
+        return Module1.GetLockObject() != null;
     }
 
 
@@ -902,23 +902,23 @@ internal partial class Module1
         if (!Module1.LockExists())
         {
             object value = new object();
-            Module1.gar = 0L;
-            Module1.iuw(value);
-            Module1.gaq = 0;
+            Module1.lockHandle = 0L;
+            Module1.StoreLockObject(value);
+            Module1.lockReferenceCount = 0;
         }
-        Module1.gaq++;
+        Module1.lockReferenceCount++;
     }
 
 
     /// <summary>
-    /// iuy runs only when the count returns to 0. Adds and releases must therefore pair up exactly.
+    /// FreeLockObject runs only when the count returns to 0. Adds and releases must therefore pair up exactly.
     /// </summary>
     internal static void ReleaseLockReference()
     {
-        Module1.gaq--;
-        if (Module1.gaq == 0)
+        Module1.lockReferenceCount--;
+        if (Module1.lockReferenceCount == 0)
         {
-            Module1.iuy();
+            Module1.FreeLockObject();
         }
     }
 
@@ -930,13 +930,13 @@ internal partial class Module1
     /// </summary>
     internal static void EnterLock()
     {
-        Monitor.Enter(Module1.iux());
+        Monitor.Enter(Module1.GetLockObject());
     }
 
 
     internal static void ExitLock()
     {
-        Monitor.Exit(Module1.iux());
+        Monitor.Exit(Module1.GetLockObject());
     }
 
 
@@ -948,7 +948,7 @@ internal partial class Module1
         bool flag = false;
         if (Module1.LockExists())
         {
-            Monitor.Enter(Module1.iux());
+            Monitor.Enter(Module1.GetLockObject());
             flag = true;
         }
         return flag;
@@ -960,7 +960,7 @@ internal partial class Module1
         bool flag = false;
         if (Module1.LockExists())
         {
-            Monitor.Exit(Module1.iux());
+            Monitor.Exit(Module1.GetLockObject());
             flag = true;
         }
         return flag;
@@ -979,10 +979,10 @@ internal partial class Module1
     /// </summary>
     internal static void UninitializeLock()
     {
-        Module1.gaq--;
-        if (Module1.gaq == 0)
+        Module1.lockReferenceCount--;
+        if (Module1.lockReferenceCount == 0)
         {
-            Module1.iuy();
+            Module1.FreeLockObject();
         }
     }
 
@@ -1008,85 +1008,85 @@ internal partial class Module1
 
     internal static void InitAnnotationYes7()
     {
-        Module1.gaz = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes7 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo7()
     {
-        Module1.gbe = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo7 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe7()
     {
-        Module1.gbc = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe7 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess7()
     {
-        Module1.gav = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess7 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead7()
     {
-        Module1.gbd = vc_attributes.AccessType.Read;
+        Module1.annotationRead7 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite7()
     {
-        Module1.gau = vc_attributes.AccessType.Write;
+        Module1.annotationWrite7 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite7()
     {
-        Module1.gax = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite7 = vc_attributes.AccessType.ReadWrite;
     }
 
 
     internal static void InitAnnotationYes8()
     {
-        Module1.gbn = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes8 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo8()
     {
-        Module1.gbs = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo8 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe8()
     {
-        Module1.gbq = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe8 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess8()
     {
-        Module1.gbj = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess8 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead8()
     {
-        Module1.gbr = vc_attributes.AccessType.Read;
+        Module1.annotationRead8 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite8()
     {
-        Module1.gbi = vc_attributes.AccessType.Write;
+        Module1.annotationWrite8 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite8()
     {
-        Module1.gbl = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite8 = vc_attributes.AccessType.ReadWrite;
     }
 
 
@@ -1098,43 +1098,43 @@ internal partial class Module1
 
     internal static void InitAnnotationYes9()
     {
-        Module1.gcc = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes9 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo9()
     {
-        Module1.gch = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo9 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe9()
     {
-        Module1.gcf = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe9 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess9()
     {
-        Module1.gby = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess9 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead9()
     {
-        Module1.gcg = vc_attributes.AccessType.Read;
+        Module1.annotationRead9 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite9()
     {
-        Module1.gbx = vc_attributes.AccessType.Write;
+        Module1.annotationWrite9 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite9()
     {
-        Module1.gca = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite9 = vc_attributes.AccessType.ReadWrite;
     }
 
 
@@ -1155,43 +1155,43 @@ internal partial class Module1
 
     internal static void InitAnnotationYes10()
     {
-        Module1.gcq = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes10 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo10()
     {
-        Module1.gcv = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo10 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe10()
     {
-        Module1.gct = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe10 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess10()
     {
-        Module1.gcm = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess10 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead10()
     {
-        Module1.gcu = vc_attributes.AccessType.Read;
+        Module1.annotationRead10 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite10()
     {
-        Module1.gcl = vc_attributes.AccessType.Write;
+        Module1.annotationWrite10 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite10()
     {
-        Module1.gco = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite10 = vc_attributes.AccessType.ReadWrite;
     }
 
 
@@ -1203,43 +1203,43 @@ internal partial class Module1
 
     internal static void InitAnnotationYes11()
     {
-        Module1.gdl = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes11 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo11()
     {
-        Module1.gdr = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo11 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe11()
     {
-        Module1.gdo = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe11 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess11()
     {
-        Module1.gdh = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess11 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead11()
     {
-        Module1.gdq = vc_attributes.AccessType.Read;
+        Module1.annotationRead11 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite11()
     {
-        Module1.gdf = vc_attributes.AccessType.Write;
+        Module1.annotationWrite11 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite11()
     {
-        Module1.gdj = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite11 = vc_attributes.AccessType.ReadWrite;
     }
 
 
@@ -1255,48 +1255,48 @@ internal partial class Module1
 
     internal unsafe static sbyte* GetTypeInfoName(type_info* _this, __type_info_node* __ptype_info_node)
     {
-        return Module1.ixk(_this, __ptype_info_node);
+        return Module1.GetTypeInfoNameInternal(_this, __ptype_info_node);
     }
 
 
     internal static void InitAnnotationYes12()
     {
-        Module1.gef = vc_attributes.YesNoMaybe.Yes;
+        Module1.annotationYes12 = vc_attributes.YesNoMaybe.Yes;
     }
 
 
     internal static void InitAnnotationNo12()
     {
-        Module1.gek = vc_attributes.YesNoMaybe.No;
+        Module1.annotationNo12 = vc_attributes.YesNoMaybe.No;
     }
 
 
     internal static void InitAnnotationMaybe12()
     {
-        Module1.gei = vc_attributes.YesNoMaybe.Maybe;
+        Module1.annotationMaybe12 = vc_attributes.YesNoMaybe.Maybe;
     }
 
 
     internal static void InitAnnotationNoAccess12()
     {
-        Module1.geb = vc_attributes.AccessType.NoAccess;
+        Module1.annotationNoAccess12 = vc_attributes.AccessType.NoAccess;
     }
 
 
     internal static void InitAnnotationRead12()
     {
-        Module1.gej = vc_attributes.AccessType.Read;
+        Module1.annotationRead12 = vc_attributes.AccessType.Read;
     }
 
 
     internal static void InitAnnotationWrite12()
     {
-        Module1.gea = vc_attributes.AccessType.Write;
+        Module1.annotationWrite12 = vc_attributes.AccessType.Write;
     }
 
 
     internal static void InitAnnotationReadWrite12()
     {
-        Module1.ged = vc_attributes.AccessType.ReadWrite;
+        Module1.annotationReadWrite12 = vc_attributes.AccessType.ReadWrite;
     }
 }

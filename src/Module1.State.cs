@@ -5,8 +5,8 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static uint azo;
-    internal static int azt;
+    internal static uint waitCursorGuard;
+    internal static int waitCursorCount;
     internal static int saveNeeded;
     internal static int newPass;
     internal static int newEKey;
@@ -53,7 +53,7 @@ internal partial class Module1
     internal static int fhu;
     internal static long fml;
     internal static int fkp;
-    internal static long fia;
+    internal static long staticText;
     internal static long fji;
     internal static long eyn;
     internal static long fle;

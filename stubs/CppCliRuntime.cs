@@ -9,17 +9,17 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// A slot holding a GCHandle as a long.
 /// </summary>
-internal struct ajj
+internal struct gcroot
 {
     public long handle;
 }
 
 /// <summary>
-/// The module's load state; its first field is the message handle (read as ajj*).
+/// The module's load state; its first field is the message handle (read as gcroot*).
 /// </summary>
 internal struct LanguageSupport
 {
-    public ajj message;
+    public gcroot message;
 }
 
 internal struct ActivationContext
@@ -59,22 +59,22 @@ internal class ThisModule
 
 internal partial class Module1
 {
-    internal static long gar;
-    internal static int gaq;
+    internal static long lockHandle;
+    internal static int lockReferenceCount;
     // Encoded pointers to the exit list's first and next free entries. Typed void*: Mono
     // cannot load a field typed as a pointer to a function pointer.
     internal static unsafe void* __onexitbegin_app_domain;
     internal static unsafe void* __onexitend_app_domain;
     internal static ulong __exit_list_size_app_domain;
     internal static int _forceCRTManifestRTM;
-    internal static int fzy;
-    internal static int fzw;
+    internal static int moduleInitialized;
+    internal static int exitCallbackStarted;
     internal static bool fzf;
     internal static Progress.State fyy;
     internal static Progress.State fzs;
     internal static Progress.State gaa;
     internal static Progress.State fzo;
-    internal static double fyv;
+    internal static double positiveInfinity;
     internal static double fza;
     private static readonly long pointerCookie = (System.Diagnostics.Process.GetCurrentProcess().Id * 0x9E3779B9L) | 1L;
 
@@ -82,7 +82,7 @@ internal partial class Module1
     /// Runs the module's initializers: the atexit list first, then every parameterless void
     /// Init* method of Module1 once, in the order written, then the unload events.
     /// </summary>
-    internal static unsafe void iuc(LanguageSupport* _this)
+    internal static unsafe void RunInitializers(LanguageSupport* _this)
     {
         Module1._initatexit_app_domain();
         foreach (MethodInfo method in typeof(Module1).GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).OrderBy(m => m.MetadataToken))
@@ -92,42 +92,42 @@ internal partial class Module1
                 method.Invoke(null, null);
             }
         }
-        Module1.fzy = 1;
+        Module1.moduleInitialized = 1;
         Module1.RegisterUnloadEvents(_this);
     }
 
-    internal static void ixz(string message, Exception inner)
+    internal static void ThrowModuleLoadException(string message, Exception inner)
     {
         throw new InvalidOperationException(message, inner);
     }
 
-    internal static void iyb(Exception nativeException, Exception nested)
+    internal static void ThrowNestedModuleLoadException(Exception nativeException, Exception nested)
     {
         throw new InvalidOperationException("The C++ module failed to clean up after a load failure.\n", nested ?? nativeException);
     }
 
-    internal static void iyc(EventHandler handler)
+    internal static void RegisterUnloadHandler(EventHandler handler)
     {
         AppDomain.CurrentDomain.ProcessExit += handler;
         AppDomain.CurrentDomain.DomainUnload += handler;
     }
 
-    internal static void iuw(object value)
+    internal static void StoreLockObject(object value)
     {
-        Module1.gar = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToInt64();
+        Module1.lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToInt64();
     }
 
-    internal static object iux()
+    internal static object GetLockObject()
     {
-        return Module1.gar == 0L ? null : GCHandle.FromIntPtr(new IntPtr(Module1.gar)).Target;
+        return Module1.lockHandle == 0L ? null : GCHandle.FromIntPtr(new IntPtr(Module1.lockHandle)).Target;
     }
 
-    internal static void iuy()
+    internal static void FreeLockObject()
     {
-        if (Module1.gar != 0L)
+        if (Module1.lockHandle != 0L)
         {
-            GCHandle.FromIntPtr(new IntPtr(Module1.gar)).Free();
-            Module1.gar = 0L;
+            GCHandle.FromIntPtr(new IntPtr(Module1.lockHandle)).Free();
+            Module1.lockHandle = 0L;
         }
     }
 
@@ -201,13 +201,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// ixk hands out the names type_info already holds, so there are no copies to free.
+    /// GetTypeInfoNameInternal hands out the names type_info already holds, so there are no copies to free.
     /// </summary>
     internal static void __clean_type_info_names()
     {
     }
 
-    internal static unsafe sbyte* ixk(type_info* _this, __type_info_node* node)
+    internal static unsafe sbyte* GetTypeInfoNameInternal(type_info* _this, __type_info_node* node)
     {
         return _this->undecoratedName != null ? _this->undecoratedName : &_this->decoratedName;
     }

@@ -69,7 +69,7 @@ internal partial class Module1
     internal static uint lasterrorZ;
     internal static bool has_seeded;
     internal static long inflate_copyright;
-    internal static long frk;
+    internal static long inflateCopyrightText;
     internal static long fsc;
     internal static long ftt;
     internal static uint fue;
@@ -178,7 +178,7 @@ internal partial class Module1
                 byte[] buffer = new byte[16384];
                 fixed (byte* b = buffer)
                 {
-                    for (uint n; (n = Module1.ist(hz->zip, (sbyte*)b, (uint)buffer.Length)) != 0u;)
+                    for (uint n; (n = Module1.ZipRead(hz->zip, (sbyte*)b, (uint)buffer.Length)) != 0u;)
                     {
                         entry.Write(buffer, 0, (int)n);
                     }
@@ -341,7 +341,7 @@ internal partial class Module1
     /// <summary>
     /// Writes to the zip's output; 0 on success, 0x400 when the write fails.
     /// </summary>
-    internal static unsafe uint isk(TZip* _this, sbyte* buf, uint size)
+    internal static unsafe uint ZipWrite(TZip* _this, sbyte* buf, uint size)
     {
         try
         {
@@ -359,7 +359,7 @@ internal partial class Module1
     /// <summary>
     /// Reads from the source being added; returns the bytes read, 0 at the end.
     /// </summary>
-    internal static unsafe uint ist(TZip* _this, sbyte* buf, uint size)
+    internal static unsafe uint ZipRead(TZip* _this, sbyte* buf, uint size)
     {
         byte[] data = new byte[size];
         int n = ((Stream)Module1.HandleTarget(_this->input)).Read(data, 0, (int)size);
@@ -370,7 +370,7 @@ internal partial class Module1
     /// <summary>
     /// Closes the archive (writing its directory) and the output it owns.
     /// </summary>
-    internal static unsafe void isg(TZip* _this)
+    internal static unsafe void DestroyZip(TZip* _this)
     {
         ((IDisposable)Module1.HandleTarget(_this->archive))?.Dispose();
         Module1.DropHandle(_this->archive);
@@ -381,7 +381,7 @@ internal partial class Module1
         _this->input = 0L;
     }
 
-    internal static unsafe void irh(TUnzip* _this)
+    internal static unsafe void DestroyUnzip(TUnzip* _this)
     {
         ((IDisposable)Module1.HandleTarget(_this->archive))?.Dispose();
         Module1.DropHandle(_this->archive);

@@ -24,36 +24,36 @@ namespace teldatec
         /// </summary>
         private unsafe void setCursorWait([MarshalAs(UnmanagedType.U1)] bool wait)
         {
-            // Bit 1 of Module1.azo marks that the counter has been set up, so Module1.azt is
+            // Bit 1 of Module1.waitCursorGuard marks that the counter has been set up, so Module1.waitCursorCount is
             // zeroed only on the first call.
-            if ((Module1.azo & 1) == 0)
+            if ((Module1.waitCursorGuard & 1) == 0)
             {
-                Module1.azo |= 1u;
+                Module1.waitCursorGuard |= 1u;
                 try
                 {
-                    Module1.azt = 0;
+                    Module1.waitCursorCount = 0;
                 }
                 catch
                 {
                     // Clearing the bit again on failure lets the next call retry the setup instead
                     // of trusting a counter that was never set.
-                    Module1.azo &= 4294967294u;
+                    Module1.waitCursorGuard &= 4294967294u;
                     throw;
                 }
             }
             if (wait)
             {
-                Module1.azt++;
+                Module1.waitCursorCount++;
                 Cursor.Current = Cursors.WaitCursor;
                 return;
             }
             // The counter never drops below zero, so an extra wait=false call is harmless and
             // still restores the default cursor.
-            if (Module1.azt > 0)
+            if (Module1.waitCursorCount > 0)
             {
-                Module1.azt--;
+                Module1.waitCursorCount--;
             }
-            if (Module1.azt == 0)
+            if (Module1.waitCursorCount == 0)
             {
                 Cursor.Current = Cursors.Default;
             }
