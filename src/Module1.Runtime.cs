@@ -204,8 +204,7 @@ internal partial class Module1
     internal unsafe static int CreateDirectory(char* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes)
     {
         // Returns the Win32 BOOL, which is non-zero on success.
-        int num = Module1.CreateDirectoryW(lpPathName, lpSecurityAttributes);
-        return num;
+        return Module1.CreateDirectoryW(lpPathName, lpSecurityAttributes);
     }
 
 
@@ -235,8 +234,7 @@ internal partial class Module1
     {
         c = (sbyte)(c ^ Module1.Udecrypt_byte(keys));
         Module1.Uupdate_keys(keys, c);
-        sbyte result = c;
-        return result;
+        return c;
     }
 
 
@@ -247,8 +245,7 @@ internal partial class Module1
             items += size - size;
         }
         // calloc returns zero-filled memory for items times size, or null when allocation fails.
-        void* result = Module1.calloc(items, size);
-        return result;
+        return Module1.calloc(items, size);
     }
 
 
@@ -286,8 +283,7 @@ internal partial class Module1
     internal unsafe static int unzGetCurrentFileInfo(unz_s* file, unz_file_info_s* pfile_info, sbyte* szFileName, uint fileNameBufferSize, void* extraField, uint extraFieldBufferSize, sbyte* szComment, uint commentBufferSize)
     {
         // The public form passes null for the internal file-info argument.
-        int result = Module1.unzlocal_GetCurrentFileInfoInternal(file, pfile_info, null, szFileName, fileNameBufferSize, extraField, extraFieldBufferSize, szComment, commentBufferSize);
-        return result;
+        return Module1.unzlocal_GetCurrentFileInfoInternal(file, pfile_info, null, szFileName, fileNameBufferSize, extraField, extraFieldBufferSize, szComment, commentBufferSize);
     }
 
 
@@ -308,8 +304,7 @@ internal partial class Module1
         {
             Module1.delete((void*)_this);
         }
-        void* result = (void*)_this;
-        return result;
+        return (void*)_this;
     }
 
 
@@ -319,43 +314,37 @@ internal partial class Module1
     /// </summary>
     internal unsafe static HZIP__* OpenZipHandle(void* h, sbyte* password)
     {
-        HZIP__* result = Module1.OpenZipInternal(h, 0U, 1U, password);
-        return result;
+        return Module1.OpenZipInternal(h, 0U, 1U, password);
     }
 
 
     internal unsafe static HZIP__* OpenZip(char* fn, sbyte* password)
     {
-        HZIP__* result = Module1.OpenZipInternal((void*)fn, 0U, 2U, password);
-        return result;
+        return Module1.OpenZipInternal((void*)fn, 0U, 2U, password);
     }
 
 
     internal unsafe static HZIP__* OpenZip(void* z, uint len, sbyte* password)
     {
-        HZIP__* result = Module1.OpenZipInternal(z, len, 3U, password);
-        return result;
+        return Module1.OpenZipInternal(z, len, 3U, password);
     }
 
 
     internal unsafe static uint UnzipItemHandle(HZIP__* hz, int index, void* h)
     {
-        uint result = Module1.UnzipItemInternal(hz, index, h, 0U, 1U);
-        return result;
+        return Module1.UnzipItemInternal(hz, index, h, 0U, 1U);
     }
 
 
     internal unsafe static uint UnzipItem(HZIP__* hz, int index, char* fn)
     {
-        uint result = Module1.UnzipItemInternal(hz, index, (void*)fn, 0U, 2U);
-        return result;
+        return Module1.UnzipItemInternal(hz, index, (void*)fn, 0U, 2U);
     }
 
 
     internal unsafe static uint UnzipItem(HZIP__* hz, int index, void* z, uint len)
     {
-        uint result = Module1.UnzipItemInternal(hz, index, z, len, 3U);
-        return result;
+        return Module1.UnzipItemInternal(hz, index, z, len, 3U);
     }
 
 
@@ -365,8 +354,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static bool IsZipHandleU(HZIP__* hz)
     {
-        bool result = hz != null && *(int*)hz == 1;
-        return result;
+        return hz != null && *(int*)hz == 1;
     }
 
 
@@ -427,8 +415,7 @@ internal partial class Module1
             num <<= 1;
         }
         while (--len > 0);
-        uint result = num >> 1;
-        return result;
+        return num >> 1;
     }
 
 
@@ -440,8 +427,7 @@ internal partial class Module1
     {
         int num = Module1.decrypt_byte(keys);
         Module1.update_keys(keys, c);
-        sbyte result = (sbyte)(num ^ c);
-        return result;
+        return (sbyte)(num ^ c);
     }
 
 
@@ -475,8 +461,7 @@ internal partial class Module1
     {
         // The first field of TState holds the TZip pointer.
         TZip* psrc = *(TZip**)s;
-        uint result = Module1.ZipRead(psrc, buf, size);
-        return result;
+        return Module1.ZipRead(psrc, buf, size);
     }
 
 
@@ -503,50 +488,43 @@ internal partial class Module1
         {
             Module1.delete((void*)_this);
         }
-        void* result = (void*)_this;
-        return result;
+        return (void*)_this;
     }
 
 
     internal unsafe static HZIP__* CreateZipHandle(void* h, sbyte* password)
     {
-        HZIP__* result = Module1.CreateZipInternal(h, 0U, 1U, password);
-        return result;
+        return Module1.CreateZipInternal(h, 0U, 1U, password);
     }
 
 
     internal unsafe static HZIP__* CreateZip(char* fn, sbyte* password)
     {
-        HZIP__* result = Module1.CreateZipInternal((void*)fn, 0U, 2U, password);
-        return result;
+        return Module1.CreateZipInternal((void*)fn, 0U, 2U, password);
     }
 
 
     internal unsafe static HZIP__* CreateZip(void* z, uint len, sbyte* password)
     {
-        HZIP__* result = Module1.CreateZipInternal(z, len, 3U, password);
-        return result;
+        return Module1.CreateZipInternal(z, len, 3U, password);
     }
 
 
     internal unsafe static uint ZipAdd(HZIP__* hz, char* dstzn, char* fn)
     {
-        uint result = Module1.ZipAddInternal(hz, dstzn, (void*)fn, 0U, 2U);
-        return result;
+        return Module1.ZipAddInternal(hz, dstzn, (void*)fn, 0U, 2U);
     }
 
 
     internal unsafe static uint ZipAdd(HZIP__* hz, char* dstzn, void* src, uint len)
     {
-        uint result = Module1.ZipAddInternal(hz, dstzn, src, len, 3U);
-        return result;
+        return Module1.ZipAddInternal(hz, dstzn, src, len, 3U);
     }
 
 
     internal unsafe static uint ZipAddHandle(HZIP__* hz, char* dstzn, void* h)
     {
-        uint result = Module1.ZipAddInternal(hz, dstzn, h, 0U, 1U);
-        return result;
+        return Module1.ZipAddInternal(hz, dstzn, h, 0U, 1U);
     }
 
 
@@ -555,8 +533,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint ZipAddHandle(HZIP__* hz, char* dstzn, void* h, uint len)
     {
-        uint result = Module1.ZipAddInternal(hz, dstzn, h, len, 1U);
-        return result;
+        return Module1.ZipAddInternal(hz, dstzn, h, len, 1U);
     }
 
 
@@ -565,15 +542,13 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint ZipAddFolder(HZIP__* hz, char* dstzn)
     {
-        uint result = Module1.ZipAddInternal(hz, dstzn, null, 0U, 4U);
-        return result;
+        return Module1.ZipAddInternal(hz, dstzn, null, 0U, 4U);
     }
 
 
     internal unsafe static bool IsZipHandleZ(HZIP__* hz)
     {
-        bool result = hz != null && *(int*)hz == 2;
-        return result;
+        return hz != null && *(int*)hz == 2;
     }
 
 

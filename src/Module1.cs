@@ -43,14 +43,12 @@ internal partial class Module1
     {
         // atexit and _atexit_m both register through _atexit_m_appdomain, so they behave the same
         // way.
-        int num = Module1._atexit_m_appdomain(_Function);
-        return num;
+        return Module1._atexit_m_appdomain(_Function);
     }
 
     internal static unsafe int atexit(delegate*<void> _Function)
     {
-        int num = Module1._atexit_m_appdomain(_Function);
-        return num;
+        return Module1._atexit_m_appdomain(_Function);
     }
 
     internal static void InitYesAnnotation2()
@@ -90,20 +88,17 @@ internal partial class Module1
 
     internal static unsafe sbyte* strstr(sbyte* _Str, sbyte* _SubStr)
     {
-        sbyte* result = Module1.NativeStrStr(_Str, _SubStr);
-        return result;
+        return Module1.NativeStrStr(_Str, _SubStr);
     }
 
     internal static unsafe char* wcsstr(char* _Str, char* _SubStr)
     {
-        char* result = Module1.NativeWcsStr(_Str, _SubStr);
-        return result;
+        return Module1.NativeWcsStr(_Str, _SubStr);
     }
 
     internal static unsafe int DeleteFile(char* lpFileName)
     {
-        int num = Module1.DeleteFileW(lpFileName);
-        return num;
+        return Module1.DeleteFileW(lpFileName);
     }
 
     internal static int HRESULT_FROM_WIN32(uint x)
@@ -121,14 +116,12 @@ internal partial class Module1
             // sets the failure bit (2147483648 is 0x80000000). For example, 5 becomes 0x80070005.
             num = (x & 65535u) | 458752u | 2147483648u;
         }
-        int result = (int)num;
-        return result;
+        return (int)num;
     }
 
     internal static unsafe long SendMessage(HWND__* hWnd, uint Msg, ulong wParam, long lParam)
     {
-        long num = Module1.SendMessageW(hWnd, Msg, wParam, lParam);
-        return num;
+        return Module1.SendMessageW(hWnd, Msg, wParam, lParam);
     }
 
     internal static void InitManualTick()
@@ -335,8 +328,7 @@ internal partial class Module1
         // The destination must hold 32767 wide characters, the longest path Windows accepts with
         // the extended-length prefix. wcscpy_s fails instead of overrunning when the source is
         // longer.
-        int num = Module1.wcscpy_s((char*)_Dest, 32767ul, _Source);
-        return num;
+        return Module1.wcscpy_s((char*)_Dest, 32767ul, _Source);
     }
 
     internal static void InitYesAnnotation3()
@@ -376,14 +368,12 @@ internal partial class Module1
 
     internal static unsafe int SetCurrentDirectory(char* lpPathName)
     {
-        int num = Module1.SetCurrentDirectoryW(lpPathName);
-        return num;
+        return Module1.SetCurrentDirectoryW(lpPathName);
     }
 
     internal static unsafe uint GetCurrentDirectory(uint nBufferLength, char* lpBuffer)
     {
-        uint num = Module1.GetCurrentDirectoryW(nBufferLength, lpBuffer);
-        return num;
+        return Module1.GetCurrentDirectoryW(nBufferLength, lpBuffer);
     }
 
     internal static void InitYesAnnotation4()
@@ -425,16 +415,14 @@ internal partial class Module1
     {
         // Encryption and decryption share LocalEncryptFile. The second argument picks the
         // direction: 1 here, 0 in decryptFile. Both fill in the source and destination SHA-1 sums.
-        int num = Module1.LocalEncryptFile(ini, 1, iFName, oFName, src_sha1sum, dst_sha1sum);
-        return num;
+        return Module1.LocalEncryptFile(ini, 1, iFName, oFName, src_sha1sum, dst_sha1sum);
     }
 
     internal static unsafe int decryptFile(initstruct* ini, char* iFName, char* oFName, byte* src_sha1sum, byte* dst_sha1sum)
     {
         // A direction flag of 0 selects decryption in the shared routine. The checksum buffers
         // must be supplied just as for encryption.
-        int num = Module1.LocalEncryptFile(ini, 0, iFName, oFName, src_sha1sum, dst_sha1sum);
-        return num;
+        return Module1.LocalEncryptFile(ini, 0, iFName, oFName, src_sha1sum, dst_sha1sum);
     }
 
     internal static void InitYesAnnotation5()
@@ -506,8 +494,7 @@ internal partial class Module1
     {
         // Returning 1 (EXCEPTION_EXECUTE_HANDLER) means every structured exception raised during a
         // scan runs the handler instead of propagating, whatever the code.
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static void InitYesAnnotation6()
@@ -617,8 +604,7 @@ internal partial class Module1
 
     internal static unsafe long DispatchMessage(tagMSG* lpMsg)
     {
-        long num = Module1.DispatchMessageW(lpMsg);
-        return num;
+        return Module1.DispatchMessageW(lpMsg);
     }
 
     internal static unsafe void InitChildProcessHandle()
@@ -952,8 +938,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U2)]
     internal static char NewlineChar()
     {
-        char result = '\n';
-        return result;
+        return '\n';
     }
 
     internal static unsafe void DumpNfa(nfa* nfa, _iobuf* f)
@@ -1015,8 +1000,7 @@ internal partial class Module1
     {
         // len counts characters, and each UTF-16 character is 2 bytes. For example, 5 characters
         // compare 10 bytes.
-        int num = Module1.memcmp((void*)x, (void*)y, len * 2ul);
-        return num;
+        return Module1.memcmp((void*)x, (void*)y, len * 2ul);
     }
 
     internal static void InitYesAnnotation17()
@@ -1167,8 +1151,7 @@ internal partial class Module1
 
     internal static unsafe long Time64(long* _Time)
     {
-        long num = Module1._time64(_Time);
-        return num;
+        return Module1._time64(_Time);
     }
 
     internal static void InitYesAnnotation21()
@@ -1310,8 +1293,7 @@ internal partial class Module1
 
     internal static unsafe uint FormatMessage(uint dwFlags, void* lpSource, uint dwMessageId, uint dwLanguageId, char* lpBuffer, uint nSize, System.ArgIterator* Arguments)
     {
-        uint num = Module1.FormatMessageW(dwFlags, lpSource, dwMessageId, dwLanguageId, lpBuffer, nSize, Arguments);
-        return num;
+        return Module1.FormatMessageW(dwFlags, lpSource, dwMessageId, dwLanguageId, lpBuffer, nSize, Arguments);
     }
 
     internal static void InitYesAnnotation24()
@@ -1409,8 +1391,7 @@ internal partial class Module1
 
     internal static unsafe int LocalTime64(tm* _Tm, long* _Time)
     {
-        int num = Module1._localtime64_s(_Tm, _Time);
-        return num;
+        return Module1._localtime64_s(_Tm, _Time);
     }
 
     internal static unsafe void ComputeDateAndTime(DateTime* p)
@@ -1459,22 +1440,19 @@ internal partial class Module1
         Module1.sqlite3_mutex_enter(mutex);
         Module1.UnlinkVfs(pVfs);
         Module1.sqlite3_mutex_leave(mutex);
-        int result = 0;
-        return result;
+        return 0;
     }
 
     internal static int RoundUp8(int n)
     {
         // Rounds up to the next multiple of 8 by adding 7 and clearing the low three bits. For
         // example, 13 becomes 16, 16 stays 16 and 0 stays 0.
-        int result = (n + 7) & -8;
-        return result;
+        return (n + 7) & -8;
     }
 
     internal static unsafe int NoopInit(void* NotUsed)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe void NoopShutdown(void* NotUsed)
@@ -1558,8 +1536,7 @@ internal partial class Module1
     {
         // Replaces any earlier alarm. A zero threshold together with a null callback turns the
         // alarm off.
-        int result = Module1.SetMemoryAlarm(xCallback, pArg, iThreshold);
-        return result;
+        return Module1.SetMemoryAlarm(xCallback, pArg, iThreshold);
     }
 
     internal static unsafe void* sqlite3_malloc(int n)
@@ -1721,8 +1698,7 @@ internal partial class Module1
             num++;
             v >>= 7;
         } while (v != 0 && num < 9);
-        int result = num;
-        return result;
+        return num;
     }
 
     internal static byte HexToInt(int h)
@@ -1732,8 +1708,7 @@ internal partial class Module1
         // have the right low nibble. The input must be a hex digit, because any other character
         // yields an unrelated value.
         h += (h >> 6 & 1) * 9;
-        byte result = (byte)(h & 15);
-        return result;
+        return (byte)(h & 15);
     }
 
     internal static void InitPlatformType()

@@ -347,8 +347,7 @@ namespace teldatec
         /// </summary>
         private static unsafe int cmpdaynms(void* a, void* b)
         {
-            int num = Module1.wcscmp(*(long*)a, *(long*)b);
-            return num;
+            return Module1.wcscmp(*(long*)a, *(long*)b);
         }
 
         private void listBoxLogs_SelectedIndexChanged(object sender, EventArgs e)
