@@ -1421,8 +1421,7 @@ internal partial class Module1
     {
         // The handle memory is freed whether or not the close succeeded. The close result is still
         // returned so callers can report it, but pFile must not be used afterwards.
-        int result = 0;
-        result = Module1.CloseFile(pFile);
+        int result = Module1.CloseFile(pFile);
         Module1.sqlite3_free((void*)pFile);
         return result;
     }
@@ -1479,11 +1478,9 @@ internal partial class Module1
 
     internal static unsafe int MutexTry(sqlite3_mutex* p)
     {
-        int result;
         // Always returns 5, SQLite's busy code, so a try-lock never succeeds and callers must fall
         // back to a blocking enter.
-        result = 5;
-        return result;
+        return 5;
     }
 
     internal static unsafe void SoftHeapLimitEnforcer(void* NotUsed, long NotUsed2, int allocSize)
@@ -1525,11 +1522,9 @@ internal partial class Module1
 
     internal static int sqlite3_release_memory(int n)
     {
-        int result;
         // Always reports that 0 bytes were freed. The soft heap limit code that calls this
         // therefore cannot lower memory use through it.
-        result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe int sqlite3_memory_alarm(delegate*<void*, long, int, void> xCallback, void* pArg, long iThreshold)
@@ -1571,8 +1566,7 @@ internal partial class Module1
 
     internal static unsafe void* MallocZero(int n)
     {
-        void* result = null;
-        result = Module1.MallocInternal(n);
+        void* result = Module1.MallocInternal(n);
         // Zeroing only happens on success. A null result is returned as is.
         if (result != null)
         {
@@ -1583,8 +1577,7 @@ internal partial class Module1
 
     internal static unsafe void* DbMallocZero(sqlite3* db, int n)
     {
-        void* result = null;
-        result = Module1.DbMallocRaw(db, n);
+        void* result = Module1.DbMallocRaw(db, n);
         if (result != null)
         {
             Module1.memset(result, 0, (ulong)n);
@@ -1594,10 +1587,9 @@ internal partial class Module1
 
     internal static unsafe void* DbReallocOrFree(sqlite3* db, void* p, int n)
     {
-        void* result = null;
         // On failure the original block is freed here, so p is gone on both paths and the caller
         // must keep only the returned pointer.
-        result = Module1.DbRealloc(db, p, n);
+        void* result = Module1.DbRealloc(db, p, n);
         if (result == null)
         {
             Module1.DbFree(db, p);
