@@ -302,9 +302,9 @@ internal partial class Module1
         Module1.DestroyUnzip(_this);
         if ((flags & 1U) != 0U)
         {
-            Module1.delete((void*)_this);
+            Module1.delete(_this);
         }
-        return (void*)_this;
+        return _this;
     }
 
 
@@ -320,7 +320,7 @@ internal partial class Module1
 
     internal unsafe static HZIP__* OpenZip(char* fn, sbyte* password)
     {
-        return Module1.OpenZipInternal((void*)fn, 0U, 2U, password);
+        return Module1.OpenZipInternal(fn, 0U, 2U, password);
     }
 
 
@@ -338,7 +338,7 @@ internal partial class Module1
 
     internal unsafe static uint UnzipItem(HZIP__* hz, int index, char* fn)
     {
-        return Module1.UnzipItemInternal(hz, index, (void*)fn, 0U, 2U);
+        return Module1.UnzipItemInternal(hz, index, fn, 0U, 2U);
     }
 
 
@@ -486,9 +486,9 @@ internal partial class Module1
         Module1.DestroyZip(_this);
         if ((flags & 1U) != 0U)
         {
-            Module1.delete((void*)_this);
+            Module1.delete(_this);
         }
-        return (void*)_this;
+        return _this;
     }
 
 
@@ -500,7 +500,7 @@ internal partial class Module1
 
     internal unsafe static HZIP__* CreateZip(char* fn, sbyte* password)
     {
-        return Module1.CreateZipInternal((void*)fn, 0U, 2U, password);
+        return Module1.CreateZipInternal(fn, 0U, 2U, password);
     }
 
 
@@ -512,7 +512,7 @@ internal partial class Module1
 
     internal unsafe static uint ZipAdd(HZIP__* hz, char* dstzn, char* fn)
     {
-        return Module1.ZipAddInternal(hz, dstzn, (void*)fn, 0U, 2U);
+        return Module1.ZipAddInternal(hz, dstzn, fn, 0U, 2U);
     }
 
 

@@ -951,7 +951,7 @@ internal partial class Module1
 
     internal static unsafe void FreeCharVector(cvec* cv)
     {
-        Module1.free((void*)cv);
+        Module1.free(cv);
     }
 
     internal static int IsBefore(int x, int y)
@@ -1000,7 +1000,7 @@ internal partial class Module1
     {
         // len counts characters, and each UTF-16 character is 2 bytes. For example, 5 characters
         // compare 10 bytes.
-        return Module1.memcmp((void*)x, (void*)y, len * 2ul);
+        return Module1.memcmp(x, y, len * 2ul);
     }
 
     internal static void InitYesAnnotation17()
@@ -1251,7 +1251,7 @@ internal partial class Module1
         // the same block twice.
         if (Module1.selections != null)
         {
-            Module1.localfree((void*)Module1.selections);
+            Module1.localfree(Module1.selections);
         }
         Module1.selections = null;
     }
@@ -1422,7 +1422,7 @@ internal partial class Module1
         // The handle memory is freed whether or not the close succeeded. The close result is still
         // returned so callers can report it, but pFile must not be used afterwards.
         int result = Module1.CloseFile(pFile);
-        Module1.sqlite3_free((void*)pFile);
+        Module1.sqlite3_free(pFile);
         return result;
     }
 
@@ -1473,7 +1473,7 @@ internal partial class Module1
         // The critical section must be deleted before the memory that holds it is freed. p is
         // expected to start with the critical section.
         Module1.DeleteCriticalSection((_RTL_CRITICAL_SECTION*)p);
-        Module1.sqlite3_free((void*)p);
+        Module1.sqlite3_free(p);
     }
 
     internal static unsafe int MutexTry(sqlite3_mutex* p)
@@ -1614,7 +1614,7 @@ internal partial class Module1
             text = (sbyte*)Module1.DbMallocRaw(db, (int)num);
             if (text != null)
             {
-                Module1.memcpy((void*)text, (void*)z, num);
+                Module1.memcpy(text, z, num);
             }
             result = text;
         }
@@ -1727,7 +1727,7 @@ internal partial class Module1
             // the same null as for an allocation failure.
             if (num == 0)
             {
-                Module1.free((void*)ptr);
+                Module1.free(ptr);
                 ptr = null;
             }
             result = ptr;
@@ -1751,7 +1751,7 @@ internal partial class Module1
             num = Module1.WideCharToMultiByte(65001u, 0u, zWideFilename, -1, ptr, num, null, null);
             if (num == 0)
             {
-                Module1.free((void*)ptr);
+                Module1.free(ptr);
                 ptr = null;
             }
             result = ptr;
@@ -1778,7 +1778,7 @@ internal partial class Module1
             num3 = Module1.MultiByteToWideChar((uint)codePage, 0u, zFilename, -1, ptr, num3);
             if (num3 == 0)
             {
-                Module1.free((void*)ptr);
+                Module1.free(ptr);
                 ptr = null;
             }
             result = ptr;
@@ -1806,7 +1806,7 @@ internal partial class Module1
             // non-null result and releases it with free().
             if (num3 == 0)
             {
-                Module1.free((void*)ptr);
+                Module1.free(ptr);
                 ptr = null;
             }
             result = ptr;
