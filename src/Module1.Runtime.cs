@@ -267,16 +267,16 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int unzStringFileNameCompare(sbyte* fileName1, sbyte* fileName2, int iCaseSensitivity)
     {
-        int num;
+        int comparison;
         if (iCaseSensitivity == 1)
         {
-            num = Module1.strcmp(fileName1, fileName2);
+            comparison = Module1.strcmp(fileName1, fileName2);
         }
         else
         {
-            num = Module1.strcmpcasenosensitive_internal(fileName1, fileName2);
+            comparison = Module1.strcmpcasenosensitive_internal(fileName1, fileName2);
         }
-        return num;
+        return comparison;
     }
 
 
@@ -407,15 +407,15 @@ internal partial class Module1
     /// </summary>
     internal static uint bi_reverse(uint code, int len)
     {
-        uint num = 0U;
+        uint reversed = 0U;
         do
         {
-            num |= (code & 1U);
+            reversed |= (code & 1U);
             code >>= 1;
-            num <<= 1;
+            reversed <<= 1;
         }
         while (--len > 0);
-        return num >> 1;
+        return reversed >> 1;
     }
 
 
@@ -425,9 +425,9 @@ internal partial class Module1
     /// </summary>
     internal unsafe static sbyte zencode(uint* keys, sbyte c)
     {
-        int num = Module1.decrypt_byte(keys);
+        int keyByte = Module1.decrypt_byte(keys);
         Module1.update_keys(keys, c);
-        return (sbyte)(num ^ c);
+        return (sbyte)(keyByte ^ c);
     }
 
 
@@ -440,12 +440,12 @@ internal partial class Module1
         if (*size != 0U)
         {
             TZip* _this = (TZip*)param;
-            uint num = Module1.ZipWrite(_this, buf, *size);
-            if (num != 0U)
+            uint error = Module1.ZipWrite(_this, buf, *size);
+            if (error != 0U)
             {
                 *size = 0U;
             }
-            result = num;
+            result = error;
         }
         return result;
     }
@@ -920,25 +920,25 @@ internal partial class Module1
     /// </summary>
     internal static bool TryEnterLock()
     {
-        bool flag = false;
+        bool entered = false;
         if (Module1.LockExists())
         {
             Monitor.Enter(Module1.GetLockObject());
-            flag = true;
+            entered = true;
         }
-        return flag;
+        return entered;
     }
 
 
     internal static bool TryExitLock()
     {
-        bool flag = false;
+        bool exited = false;
         if (Module1.LockExists())
         {
             Monitor.Exit(Module1.GetLockObject());
-            flag = true;
+            exited = true;
         }
-        return flag;
+        return exited;
     }
 
 
@@ -969,8 +969,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int _initatexit_app_domain()
     {
-        bool flag = Module1.InitializeLock();
-        if (flag)
+        bool lockReady = Module1.InitializeLock();
+        if (lockReady)
         {
             Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1._encode_pointer(Marshal.AllocHGlobal(256).ToPointer());
             Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;

@@ -103,20 +103,20 @@ internal partial class Module1
 
     internal static int HRESULT_FROM_WIN32(uint x)
     {
-        uint num;
+        uint hresult;
         // Zero and values that are already negative as an int are returned unchanged, so 0 maps to
         // success and an existing HRESULT passes through untouched.
         if ((int)x <= 0)
         {
-            num = x;
+            hresult = x;
         }
         else
         {
             // Keeps the low 16 bits of the Win32 code, sets facility 7 (458752 is 7 << 16) and
             // sets the failure bit (2147483648 is 0x80000000). For example, 5 becomes 0x80070005.
-            num = (x & 65535u) | 458752u | 2147483648u;
+            hresult = (x & 65535u) | 458752u | 2147483648u;
         }
-        return (int)num;
+        return (int)hresult;
     }
 
     internal static unsafe long SendMessage(HWND__* hWnd, uint Msg, ulong wParam, long lParam)
@@ -306,21 +306,17 @@ internal partial class Module1
     [System.STAThread]
     internal static int Main(string[] args)
     {
-        Form1 mainForm;
-        int num = 0;
-        mainForm = null;
         // Visual styles and the text-rendering default must be set before the first window is
         // created. SetCompatibleTextRenderingDefault throws once any window exists.
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
-        mainForm = new Form1();
+        Form1 mainForm = new Form1();
         // Blocks until the main form closes. Only then are the restore catalogue and the INI state
         // released, so nothing in the UI can still be using them.
         Application.Run(mainForm);
         Module1.unloadRestoreDB();
         Module1.releaseINI();
-        num = 0;
-        return num;
+        return 0;
     }
 
     internal static unsafe int CopyWidePath(WidePathBuffer* _Dest, char* _Source)
@@ -469,8 +465,8 @@ internal partial class Module1
     {
         int result;
         // The whole string is matched. re_wexec returns 0 on a match, so that maps to 1.
-        int num = Module1.re_wexec(re, instr, Module1.wcslen(instr), 0L, 0ul, 0L, 0);
-        if (num == 0)
+        int code = Module1.re_wexec(re, instr, Module1.wcslen(instr), 0L, 0ul, 0L, 0);
+        if (code == 0)
         {
             result = 1;
         }
@@ -478,7 +474,7 @@ internal partial class Module1
         {
             // Both "no match" (1) and any other return code, including errors, are reported as not
             // matching, so a failing regex never selects a file.
-            if (num == 1)
+            if (code == 1)
             {
                 result = 0;
             }
@@ -669,10 +665,10 @@ internal partial class Module1
         sbyte* result;
         // 64 is GMEM_ZEROINIT, so the block starts zeroed. A failure is logged and returns null,
         // so every caller must check for null.
-        sbyte* num = (sbyte*)Module1.GlobalAlloc(64u, len);
-        if (num != null)
+        sbyte* block = (sbyte*)Module1.GlobalAlloc(64u, len);
+        if (block != null)
         {
-            result = num;
+            result = block;
         }
         else
         {
@@ -972,12 +968,12 @@ internal partial class Module1
     {
         cvec* result;
         char c = (char)pc;
-        char c3 = (char)Module1.towlower(c);
-        char c2 = (char)Module1.towupper(c);
+        char lower = (char)Module1.towlower(c);
+        char upper = (char)Module1.towupper(c);
         char titleCase = (char)Module1.towupper(c);
         // An extra slot is reserved when a separate title case has to be stored alongside the
         // lower and upper forms.
-        if (titleCase != c2)
+        if (titleCase != upper)
         {
             result = Module1.GetCharVector(v, 3, 0);
             Module1.AddChar(result, titleCase);
@@ -988,10 +984,10 @@ internal partial class Module1
         }
         // The lower case is always added. The upper case is added only when it differs, so a
         // character with no case gives a one-entry vector.
-        Module1.AddChar(result, c3);
-        if (c3 != c2)
+        Module1.AddChar(result, lower);
+        if (lower != upper)
         {
-            Module1.AddChar(result, c2);
+            Module1.AddChar(result, upper);
         }
         return result;
     }
@@ -1490,22 +1486,22 @@ internal partial class Module1
 
     internal static unsafe void sqlite3_soft_heap_limit(int n)
     {
-        ulong num;
+        ulong limit;
         // A negative limit is treated as 0, which removes the memory alarm instead of setting one.
         if (n < 0)
         {
-            num = 0ul;
+            limit = 0ul;
         }
         else
         {
-            num = (ulong)n;
+            limit = (ulong)n;
         }
         // Initialization must come first, because the alarm is installed on the allocator state
         // that sqlite3_initialize sets up.
         Module1.sqlite3_initialize();
-        if (num > 0ul)
+        if (limit > 0ul)
         {
-            Module1.SetMemoryAlarm((delegate*<void*, long, int, void>)(&Module1.SoftHeapLimitEnforcer), null, (long)num);
+            Module1.SetMemoryAlarm((delegate*<void*, long, int, void>)(&Module1.SoftHeapLimitEnforcer), null, (long)limit);
         }
         else
         {
@@ -1513,10 +1509,10 @@ internal partial class Module1
         }
         // Anything already allocated above the new limit is handed to sqlite3_release_memory
         // straight away. Without this, the limit would only be applied on the next allocation.
-        int num2 = (int)(Module1.sqlite3_memory_used() - n);
-        if (num2 > 0)
+        int excess = (int)(Module1.sqlite3_memory_used() - n);
+        if (excess > 0)
         {
-            Module1.sqlite3_release_memory(num2);
+            Module1.sqlite3_release_memory(excess);
         }
     }
 
@@ -1600,7 +1596,7 @@ internal partial class Module1
     internal static unsafe sbyte* DbStrDup(sqlite3* db, sbyte* z)
     {
         sbyte* result;
-        ulong num;
+        ulong size;
         sbyte* text;
         if (z == null)
         {
@@ -1610,11 +1606,11 @@ internal partial class Module1
         {
             // Adds 1 so the terminating zero is copied too. A null input gives null, and so does
             // an allocation failure.
-            num = (ulong)(Module1.StringLength(z) + 1);
-            text = (sbyte*)Module1.DbMallocRaw(db, (int)num);
+            size = (ulong)(Module1.StringLength(z) + 1);
+            text = (sbyte*)Module1.DbMallocRaw(db, (int)size);
             if (text != null)
             {
-                Module1.memcpy(text, z, num);
+                Module1.memcpy(text, z, size);
             }
             result = text;
         }
@@ -1634,13 +1630,13 @@ internal partial class Module1
 
     internal static unsafe sbyte GetDigit(double* val, int* cnt)
     {
-        int num = *cnt;
+        int count = *cnt;
         *cnt = *cnt + 1;
         int digit;
         sbyte result;
         // After 16 digits, the digit is always '0' (48), because a double carries no more
         // precision and further digits would be noise. The counter still advances on every call.
-        if (num >= 16)
+        if (count >= 16)
         {
             result = 48;
         }
@@ -1660,37 +1656,33 @@ internal partial class Module1
 
     internal static int IsNaN(double x)
     {
-        double num;
-        int num2;
-        int result;
-        num = x;
-        double num3 = num;
+        int nan;
+        double copy = x;
         // Only NaN compares unequal to itself, so this is the NaN test. Do not replace it with an
         // equality check that the compiler could fold.
-        if (num != num3)
+        if (x != copy)
         {
-            num2 = 1;
+            nan = 1;
         }
         else
         {
-            num2 = 0;
+            nan = 0;
         }
-        result = num2;
-        return result;
+        return nan;
     }
 
     internal static int VarintLength(ulong v)
     {
-        int num = 0;
+        int length = 0;
         // Counts 7-bit groups, stopping at 9 because a 9-byte varint is the longest form. For
         // example, 127 takes 1 byte, 300 takes 2, and 0 still takes 1 because the loop runs at
         // least once.
         do
         {
-            num++;
+            length++;
             v >>= 7;
-        } while (v != 0 && num < 9);
-        return num;
+        } while (v != 0 && length < 9);
+        return length;
     }
 
     internal static byte HexToInt(int h)
@@ -1714,18 +1706,18 @@ internal partial class Module1
         // With a length of -1 the terminator is included. Passing a null buffer returns the
         // required size in wide characters, and the allocation below doubles that to get bytes.
         // The result must be released with free().
-        int num = Module1.MultiByteToWideChar(65001u, 0u, zFilename, -1, null, 0);
-        char* ptr = (char*)Module1.malloc((ulong)num * 2ul);
+        int chars = Module1.MultiByteToWideChar(65001u, 0u, zFilename, -1, null, 0);
+        char* ptr = (char*)Module1.malloc((ulong)chars * 2ul);
         if (ptr == null)
         {
             result = null;
         }
         else
         {
-            num = Module1.MultiByteToWideChar(65001u, 0u, zFilename, -1, ptr, num);
+            chars = Module1.MultiByteToWideChar(65001u, 0u, zFilename, -1, ptr, chars);
             // If the conversion fails, the buffer is freed and null is returned, so callers see
             // the same null as for an allocation failure.
-            if (num == 0)
+            if (chars == 0)
             {
                 Module1.free(ptr);
                 ptr = null;
@@ -1740,16 +1732,16 @@ internal partial class Module1
         sbyte* result;
         // With a length of -1 and no buffer, this returns the UTF-8 byte count including the
         // terminator. The caller releases the result with free().
-        int num = Module1.WideCharToMultiByte(65001u, 0u, zWideFilename, -1, null, 0, null, null);
-        sbyte* ptr = (sbyte*)Module1.malloc((ulong)num);
+        int bytes = Module1.WideCharToMultiByte(65001u, 0u, zWideFilename, -1, null, 0, null, null);
+        sbyte* ptr = (sbyte*)Module1.malloc((ulong)bytes);
         if (ptr == null)
         {
             result = null;
         }
         else
         {
-            num = Module1.WideCharToMultiByte(65001u, 0u, zWideFilename, -1, ptr, num, null, null);
-            if (num == 0)
+            bytes = Module1.WideCharToMultiByte(65001u, 0u, zWideFilename, -1, ptr, bytes, null, null);
+            if (bytes == 0)
             {
                 Module1.free(ptr);
                 ptr = null;
@@ -1762,21 +1754,21 @@ internal partial class Module1
     internal static unsafe char* MbcsToUnicode(sbyte* zFilename)
     {
         char* result;
-        int num3;
+        int chars;
         // Uses the ANSI code page (0) when the file APIs are in ANSI mode and the OEM code page
         // (1) otherwise, so narrow names are read the way the Win32 file functions would read
         // them.
         int codePage = Module1.AreFileApisANSI() != 0 ? 0 : 1;
-        num3 = (int)(Module1.MultiByteToWideChar((uint)codePage, 0u, zFilename, -1, null, 0) * 2L);
-        char* ptr = (char*)Module1.malloc((ulong)num3 * 2ul);
+        chars = (int)(Module1.MultiByteToWideChar((uint)codePage, 0u, zFilename, -1, null, 0) * 2L);
+        char* ptr = (char*)Module1.malloc((ulong)chars * 2ul);
         if (ptr == null)
         {
             result = null;
         }
         else
         {
-            num3 = Module1.MultiByteToWideChar((uint)codePage, 0u, zFilename, -1, ptr, num3);
-            if (num3 == 0)
+            chars = Module1.MultiByteToWideChar((uint)codePage, 0u, zFilename, -1, ptr, chars);
+            if (chars == 0)
             {
                 Module1.free(ptr);
                 ptr = null;
@@ -1789,22 +1781,22 @@ internal partial class Module1
     internal static unsafe sbyte* UnicodeToMbcs(char* zWideFilename)
     {
         sbyte* result;
-        int num3;
+        int bytes;
         // The code page follows the same ANSI/OEM rule as MbcsToUnicode, so the two conversions
         // round-trip.
         int codePage = Module1.AreFileApisANSI() != 0 ? 0 : 1;
-        num3 = Module1.WideCharToMultiByte((uint)codePage, 0u, zWideFilename, -1, null, 0, null, null);
-        sbyte* ptr = (sbyte*)Module1.malloc((ulong)num3);
+        bytes = Module1.WideCharToMultiByte((uint)codePage, 0u, zWideFilename, -1, null, 0, null, null);
+        sbyte* ptr = (sbyte*)Module1.malloc((ulong)bytes);
         if (ptr == null)
         {
             result = null;
         }
         else
         {
-            num3 = Module1.WideCharToMultiByte((uint)codePage, 0u, zWideFilename, -1, ptr, num3, null, null);
+            bytes = Module1.WideCharToMultiByte((uint)codePage, 0u, zWideFilename, -1, ptr, bytes, null, null);
             // On a failed conversion the buffer is freed and null is returned. The caller owns any
             // non-null result and releases it with free().
-            if (num3 == 0)
+            if (bytes == 0)
             {
                 Module1.free(ptr);
                 ptr = null;

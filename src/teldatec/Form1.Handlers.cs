@@ -205,8 +205,7 @@ namespace teldatec
         /// </summary>
         private void MainTabSelectionChanging(object sender, TabControlCancelEventArgs e)
         {
-            int selectedIndex = tabControlMain.SelectedIndex;
-            int num = tabControlBackup.SelectedIndex;
+            int backupSubTab = tabControlBackup.SelectedIndex;
             buttonMainLeft.Visible = true;
             // In install mode the button captions are left as they are.
             if (Module1.installMode != 0)
@@ -230,7 +229,7 @@ namespace teldatec
             {
                 // Inside the Backup tab the right button reads Backup now only on sub-tab 0, and
                 // Close on any other sub-tab.
-                if (num == 0)
+                if (backupSubTab == 0)
                 {
                     buttonMainLeft.Text = "Save";
                     buttonMainRight.Text = "Backup now";
@@ -719,8 +718,8 @@ namespace teldatec
         /// </summary>
         private void hostAccount_KeyPress(object sender, KeyPressEventArgs e)
         {
-            bool flag = (char.IsLetterOrDigit(e.KeyChar) || char.IsControl(e.KeyChar));
-            if (!flag)
+            bool allowed = (char.IsLetterOrDigit(e.KeyChar) || char.IsControl(e.KeyChar));
+            if (!allowed)
             {
                 e.Handled = true;
             }
