@@ -321,7 +321,7 @@ namespace teldatec
             }
             // A zero result brings up the reminder to check the output by hand. Any other result
             // shows no message here.
-            if ((uint)Module1.engine_testbefore(1) == 0)
+            if (Module1.engine_testbefore(1) == 0)
             {
                 MessageBox.Show("Test of commands returned without indicating an error.  Please verify results are what you expect.", "Test command(s) returned.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -933,18 +933,18 @@ namespace teldatec
         /// </summary>
         private void clearBrowserChildFolders(TriStateTreeNode node)
         {
-            TriStateTreeNode triStateTreeNode = null;
+            TriStateTreeNode child = null;
             int loading = Module1.treeViewFolders_loading;
             Module1.treeViewFolders_loading = 1;
             for (int i = 0; i < node.Nodes.Count; i++)
             {
-                triStateTreeNode = (TriStateTreeNode)node.Nodes[i];
-                if (triStateTreeNode.Nodes.Count != 0)
+                child = (TriStateTreeNode)node.Nodes[i];
+                if (child.Nodes.Count != 0)
                 {
-                    clearBrowserChildFolders(triStateTreeNode);
+                    clearBrowserChildFolders(child);
                 }
-                triStateTreeNode.Checked = false;
-                triStateTreeNode.ChangeChildState(CheckState.Unchecked);
+                child.Checked = false;
+                child.ChangeChildState(CheckState.Unchecked);
             }
             Module1.treeViewFolders_loading = loading;
         }
@@ -1005,19 +1005,19 @@ namespace teldatec
         /// </summary>
         private void unGreyFolderChildren(TriStateTreeNode n)
         {
-            TriStateTreeNode triStateTreeNode = null;
+            TriStateTreeNode child = null;
             n.isGrey = false;
             n.SetCheckedState(CheckState.Unchecked);
             for (int i = 0; i < n.Nodes.Count; i++)
             {
-                triStateTreeNode = (TriStateTreeNode)n.Nodes[i];
-                if (triStateTreeNode.Nodes.Count != 0)
+                child = (TriStateTreeNode)n.Nodes[i];
+                if (child.Nodes.Count != 0)
                 {
-                    unGreyFolderChildren(triStateTreeNode);
+                    unGreyFolderChildren(child);
                 }
-                triStateTreeNode.isGrey = false;
-                triStateTreeNode.Checked = false;
-                triStateTreeNode.SetCheckedState(CheckState.Unchecked);
+                child.isGrey = false;
+                child.Checked = false;
+                child.SetCheckedState(CheckState.Unchecked);
             }
         }
 

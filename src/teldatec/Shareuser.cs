@@ -30,22 +30,22 @@ namespace teldatec
             string LocalUser;
             string LUSER;
             string Computer;
-            string tmpuser;
+            string userDomain;
             this.Text = "Username and password required to backup network shares!";
             LUSER = Environment.GetEnvironmentVariable("USERNAME");
-            tmpuser = Environment.GetEnvironmentVariable("USERDOMAIN");
+            userDomain = Environment.GetEnvironmentVariable("USERDOMAIN");
             Computer = Environment.GetEnvironmentVariable("COMPUTERNAME");
 
             // USERDOMAIN equals COMPUTERNAME for a local account, which gets the bare name. A
             // domain account becomes "user@DOMAIN". The comparison is case-sensitive, and a
             // missing USERDOMAIN throws here.
-            if (tmpuser.Equals(Computer))
+            if (userDomain.Equals(Computer))
             {
                 textLocalUser.Text = LUSER;
             }
             else
             {
-                LocalUser = LUSER + "@" + tmpuser;
+                LocalUser = LUSER + "@" + userDomain;
                 textLocalUser.Text = LocalUser;
             }
         }
