@@ -45,7 +45,7 @@ internal partial class Module1
     }
 
 
-    internal unsafe static void InitGlobal5()
+    internal unsafe static void InitStaticText()
     {
         Module1.staticText = 0L;
     }
@@ -608,13 +608,13 @@ internal partial class Module1
     }
 
 
-    internal static void InitGlobal12()
+    internal static void InitModuleInitialized()
     {
         Module1.moduleInitialized = 0;
     }
 
 
-    internal static void InitGlobal13()
+    internal static void InitExitCallbackStarted()
     {
         Module1.exitCallbackStarted = 0;
     }
