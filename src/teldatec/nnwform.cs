@@ -145,11 +145,7 @@ namespace teldatec
                 {
                     if (components != null)
                     {
-                        IDisposable disposable = components;
-                        if (disposable != null)
-                        {
-                            disposable.Dispose();
-                        }
+                        components.Dispose();
                     }
                 }
                 finally
